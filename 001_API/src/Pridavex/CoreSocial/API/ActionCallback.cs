@@ -1,0 +1,7 @@
+namespace Pridavex.CoreSocial.API
+{
+    /// <summary>
+    /// Parameterless callback that IEventDispatcher.Invoke accepts.
+    /// </summary>
+    public delegate void ActionCallback();
+}

@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class DeadlyObject : MonoBehaviour
+{
+	public AudioClip soundEffect;
+
+	private void Start()
+	{
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "Player")
+		{
+			RunnerController component = other.GetComponent<RunnerController>();
+			// The isDead check makes the sound play once, even when several hazards overlap.
+			if (!component.isDead)
+			{
+				if (this.soundEffect != null)
+				{
+					GameController.PlaySound(this.soundEffect);
+				}
+				component.isDead = true;
+			}
+		}
+	}
+}

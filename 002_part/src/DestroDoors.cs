@@ -1,0 +1,49 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// The trigger sits on a child. Destroying the parent removes the whole door, which two physics
+/// pieces replace.
+/// </summary>
+public class DestroDoors : MonoBehaviour
+{
+	public GameObject doorPart;
+
+	public GameObject doorPartParticle;
+
+	public AudioClip destroySound;
+
+	public bool isDead;
+
+	private void Start()
+	{
+	}
+
+	private void OnTriggerEnter(Collider other)
+	{
+		if (!this.isDead)
+		{
+			if (other.tag == "Player")
+			{
+				// Set first so another overlap cannot spawn a second set of pieces.
+				this.isDead = true;
+				int num = 1;
+				// Pieces fly the way the runner faces.
+				if (other.GetComponent<RunnerController>().direction == RunnerController.Directions.Left)
+				{
+					num = -1;
+				}
+				GameObject gameObject = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position, base.transform.rotation) as GameObject;
+				UnityEngine.Object.Instantiate(this.doorPartParticle, base.transform.position, base.transform.rotation);
+				GameObject gameObject2 = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position + new Vector3(0f, 0f, 0f), base.transform.rotation) as GameObject;
+				gameObject.transform.eulerAngles = new Vector3(45f, 0f, 0f);
+				gameObject2.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+				// Opposite z forces push the two pieces apart in depth.
+				gameObject.rigidbody.AddForce(new Vector3((float)(750 * num), 5f, 570f));
+				gameObject2.rigidbody.AddForce(new Vector3((float)(890 * num), 3f, -570f));
+				UnityEngine.Object.Destroy(base.transform.parent.gameObject);
+				GameController.PlaySound(this.destroySound);
+			}
+		}
+	}
+}

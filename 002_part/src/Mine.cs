@@ -1,0 +1,103 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Mine that may home in on the runner, snap to a block below, and be remembered by the checkpoint
+/// once destroyed.
+/// </summary>
+public class Mine : MonoBehaviour
+{
+	public float distanceToActivate = 10f;
+	public float speed = 6f;
+	public GameObject explosion;
+	public AudioClip explodeSound;
+	public bool isSurvivor;
+	public bool isHoming;
+	private RunnerController runner;
+	private Vector3 startPlace;
+	private void Start()
+	{
+		this.startPlace = base.transform.position;
+		// Position is truncated to ints to match the keys stored in Die, so a mine that exploded
+		// before the checkpoint is not spawned again on fast restart.
+		if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z))))
+		{
+			UnityEngine.Object.Destroy(base.gameObject);
+		}
+		if (this.isHoming)
+		{
+			this.runner = (UnityEngine.Object.FindObjectOfType(typeof(RunnerController)) as RunnerController);
+		}
+		if (this.isSurvivor)
+		{
+			Vector3 direction = base.transform.TransformDirection(Vector3.down);
+			RaycastHit raycastHit = default(RaycastHit);
+			// A survivor mine sits on a "Block" within 90 units straight below; otherwise it is
+			// removed.
+			bool flag = Physics.Raycast(base.transform.position, direction, out raycastHit, 90f);
+			if (flag && raycastHit.collider.tag == "Block")
+			{
+				base.transform.position = raycastHit.point + new Vector3(0f, 0f, 0f);
+			}
+			else
+			{
+				UnityEngine.Object.Destroy(base.gameObject);
+			}
+		}
+	}
+	private void Update()
+	{
+		// Moves toward the runner at speed units per second only while closer than
+		// distanceToActivate.
+		if (this.isHoming && this.runner != null && Mathf.Abs((this.runner.transform.position - base.transform.position).magnitude) < this.distanceToActivate)
+		{
+			base.transform.position += (this.runner.transform.position - base.transform.position).normalized * Time.deltaTime * this.speed;
+		}
+	}
+	private void Die(bool withSound)
+	{
+		if (withSound)
+		{
+			GameController.PlaySound(this.explodeSound);
+		}
+		UnityEngine.Object.Instantiate(this.explosion, base.transform.position, base.transform.rotation);
+		UnityEngine.Object.Destroy(base.gameObject);
+		// Records the start position, not where it exploded, so homing mines match the key checked
+		// in Start.
+		Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((float)((int)this.startPlace.x), (float)((int)this.startPlace.y), (float)((int)this.startPlace.z)));
+	}
+	private void OnTriggerEnter(Collider other)
+	{
+		if (other.tag == "Player")
+		{
+			this.Die(true);
+			other.GetComponent<RunnerController>().DieByMine(base.transform.position);
+		}
+		else if (other.tag != "Aluminium bar")
+		{
+			if (other.tag == "Ragdoll")
+			{
+				Rigidbody[] componentsInChildren = other.GetComponentsInChildren<Rigidbody>();
+				for (int i = 0; i < componentsInChildren.Length; i++)
+				{
+					Rigidbody rigidbody = componentsInChildren[i];
+					rigidbody.AddExplosionForce(3270f, base.transform.position, 15f);
+				}
+				this.Die(true);
+			}
+			else if (this.isHoming)
+			{
+				Mine component = other.GetComponent<Mine>();
+				if (component != null)
+				{
+					component.Die(false);
+				}
+				RotatorGrip component2 = other.GetComponent<RotatorGrip>();
+				if (component2 == null)
+				{
+					this.Die(true);
+				}
+			}
+		}
+	}
+}

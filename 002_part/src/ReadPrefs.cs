@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Component whose callbacks do nothing.
+/// </summary>
+public class ReadPrefs : MonoBehaviour
+{
+	private void Start()
+	{
+	}
+	private void Update()
+	{
+	}
+}
