@@ -3,6 +3,7 @@ namespace Pridavex.CoreSocial.API
 	using System;
 
 	using Pridavex.CoreSocial.API.Model;
+	using Range = Pridavex.CoreSocial.API.Model.Range;
 
 	/// <summary>
 	/// Loads games in ranges and can page through them with the next and previous ranges.

@@ -1,5 +1,6 @@
 using System;
 using Pridavex.CoreSocial.API.Model;
+using Range = Pridavex.CoreSocial.API.Model.Range;
 
 namespace Pridavex.CoreSocial.API
 {

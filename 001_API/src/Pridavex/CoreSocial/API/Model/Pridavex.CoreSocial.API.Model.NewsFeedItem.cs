@@ -1,0 +1,9 @@
+namespace Pridavex.CoreSocial.API.Model
+{
+	/// <summary>
+	/// An item of the news feed.
+	/// </summary>
+	public class NewsFeedItem
+	{
+	}
+}

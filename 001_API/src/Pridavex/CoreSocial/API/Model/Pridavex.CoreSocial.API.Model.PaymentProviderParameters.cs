@@ -1,0 +1,9 @@
+namespace Pridavex.CoreSocial.API.Model
+{
+	/// <summary>
+	/// The parameters a payment provider is created with.
+	/// </summary>
+	internal class PaymentProviderParameters
+	{
+	}
+}

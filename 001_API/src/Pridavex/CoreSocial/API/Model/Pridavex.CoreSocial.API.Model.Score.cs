@@ -1,0 +1,9 @@
+namespace Pridavex.CoreSocial.API.Model
+{
+	/// <summary>
+	/// A score submitted to and loaded from the leaderboards.
+	/// </summary>
+	public class Score
+	{
+	}
+}
