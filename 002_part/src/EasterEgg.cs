@@ -5,6 +5,7 @@ public class EasterEgg : MonoBehaviour
     public enum EasterEggType
     {
         Hat,
+        Pig = Hat,
         Boomstick,
         Clock,
         SilverGear,

@@ -13,6 +13,7 @@ public class GameController : MonoBehaviour {
 	/// and in GameGui use it.
 	/// </summary>
 	public static int gameState; 
+	public static class GameState { public const int Game = 0, End = 1; }
 	public static int numberOfBars;
 	public static int soundOnOff;
 	public static int musicOnOff;

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 	/// Persists across scene loads as a single instance; later copies hand their scene's track to
 	/// it, then destroy themselves.
 	/// </summary>
-	public class BackgroundMusic : MonoBehaviour
+	public class ChainMusic : MonoBehaviour
 	{
 	
 		public float volume = 0.7f;
@@ -16,13 +16,27 @@ using System.Collections.Generic;
 		const float snapRange = 0.01f;
 		List<AudioSource> sources;
 	
-		static BackgroundMusic singleton = null;
+		static ChainMusic singleton = null;
+		public static ChainMusic instance { get { return singleton; } }
 	
 		bool callSingletonAfterLoad;
 		
 		float tempVolume;
 		
 		public static bool muteOnPause = false;
+		public bool suppress { get { return muteOnPause; } set { muteOnPause = value; } }
+		/// <summary>
+		/// The music setting, kept as GameController.musicOnOff (0 on, 1 off) and in PlayerPrefs.
+		/// </summary>
+		public bool musicOn
+		{
+			get { return GameController.musicOnOff == 0; }
+			set
+			{
+				GameController.musicOnOff = value ? 0 : 1;
+				PlayerPrefs.SetInt("musicOnOff", GameController.musicOnOff);
+			}
+		}
 	
 		void Start ()
 		{
