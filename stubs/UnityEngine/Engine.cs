@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Every scene object not kept by DontDestroyOnLoad goes, then the named scene is built and
-		/// its scripts wake.
+		/// its scripts wake and start.
 		/// </summary>
 		public static void Load(string name)
 		{
@@ -76,6 +76,7 @@ namespace UnityEngine
 			{
 				Sync(go);
 			}
+			RunStarts();
 		}
 
 		/// <summary>
