@@ -503,10 +503,11 @@ public static class Scenes
 		else if (index == 2)
 		{
 			Block(-10f, 60f, 0f);
-			Hazard<SpringLuncher>("Spring", 6f, 0.5f).gameObject.AddComponent<Animation>();
-			Block(14f, 22f, 8f);
-			Hazard<GripLadder>("Ladder", 20f, 10.5f, 6f, 2f);
-			Hazard<MovingBelt>("Belt", 26f, 0.5f, 4f, 1f).direction = RunnerController.Directions.Right;
+			SpringLuncher spring = Hazard<SpringLuncher>("Spring", 6f, 0.5f);
+			spring.bounceSound = Clip("spring");
+			Make("Spring coil", spring.transform.position, spring.transform).AddComponent<Animation>();
+			Hazard<GripLadder>("Ladder", 20f, 13.5f, 8f, 2f);
+			Hazard<MovingBelt>("Belt", 36f, 0.5f, 4f, 1f).direction = RunnerController.Directions.Right;
 			Hazard<SlidingPipe>("Pipe", 33f, 4f, 0.5f, 8f);
 			Hazard<WindZoneArea>("Wind", 38f, 3f, 3f, 6f);
 			Hazard<WallWalkArea>("Wall walk", 42f, 3f, 2f, 6f);
@@ -518,7 +519,8 @@ public static class Scenes
 		}
 		else if (index == 3)
 		{
-			Block(-10f, 60f, 0f);
+			Block(-10f, 29f, 0f);
+			Block(31f, 60f, 0f);
 			DoorOpenable door = Make("Door", new Vector3(14f, 1.5f, 0f)).AddComponent<DoorOpenable>();
 			Box("Door leaf", door.transform.position, new Vector3(0.5f, 3f, 4f), "Untagged", false, door.transform).AddComponent<Animation>();
 			door.dustParticle = Effect("Door dust");
@@ -543,13 +545,18 @@ public static class Scenes
 			Rigidbody fallBody = fall.AddComponent<Rigidbody>();
 			fallBody.isKinematic = true;
 			fallBody.useGravity = false;
-			GravityEnabler crumble = Hazard<GravityEnabler>("Crumble trigger", 30f, 0.5f, 2f, 1f);
-			crumble.transform.parent = fall.transform;
+			BoxCollider crumbleTrigger = fall.AddComponent<BoxCollider>();
+			crumbleTrigger.isTrigger = true;
+			crumbleTrigger.center = new Vector3(0f, 0.75f, 0f);
+			crumbleTrigger.size = new Vector3(2f, 1f, 4f);
+			GravityEnabler crumble = fall.AddComponent<GravityEnabler>();
+			crumble.particle = Effect("Crumbs");
+			crumble.crackSound = Clip("crumble");
 			Steamer steam = Hazard<Steamer>("Steam vent", 36f, 1f, 1f, 2f);
 			steam.system1 = steam.gameObject.AddComponent<ParticleSystem>();
 			steam.system2 = Make("Steam 2", steam.transform.position, steam.transform).AddComponent<ParticleSystem>();
 			steam.redlight = Make("Steam light", steam.transform.position + new Vector3(0f, 2f, 0f), steam.transform);
-			steam.timeOffset = 100f;
+			steam.timeOffset = 1f;
 			ElectricBall electric = Make("Electric ball", new Vector3(42f, 6f, 0f)).AddComponent<ElectricBall>();
 			electric.ballObject = Hazard<DeadlyObject>("Spark", 42f, 6f).gameObject;
 			electric.ballObject.transform.parent = electric.transform;
