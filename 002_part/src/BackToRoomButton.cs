@@ -14,10 +14,10 @@ public class BackToRoomButton : MonoBehaviour
 		{
 			Ray ray = this.orthoCamera.ScreenPointToRay(Input.mousePosition);
 			RaycastHit raycastHit;
-			// Loads the list only when the nearest hit under the released click is this object.
+			// Goes back to the room only when the nearest hit under the released click is this object.
 			if (Physics.Raycast(ray, out raycastHit) && raycastHit.collider == base.gameObject.collider)
 			{
-				LoadingController.LoadLevel("levels");
+				LoadingController.LoadLevel("room");
 			}
 		}
 	}
