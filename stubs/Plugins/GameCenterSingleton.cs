@@ -42,9 +42,10 @@ public class GameCenterSingleton
 
 	public void AddAchievementProgress(string achievementId, float percent)
 	{
+		Debug.Log("achievement " + achievementId + " += " + percent + "%");
 		float progress;
 		achievements.TryGetValue(achievementId, out progress);
-		ReportAchievementProgress(achievementId, progress + percent);
+		achievements[achievementId] = Math.Min(100f, progress + percent);
 	}
 
 	public void ReportAchievementProgress(string achievementId, float percent)

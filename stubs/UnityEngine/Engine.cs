@@ -127,7 +127,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Back to a new start: no objects, settings, time or input.
+		/// Back to a new start: no objects, settings, time or input, and the default device.
 		/// </summary>
 		public static void Reset()
 		{
@@ -142,6 +142,8 @@ namespace UnityEngine
 			Time.timeScale = 1f;
 			Application.levelToLoad = null;
 			Application.loadedLevelName = null;
+			Application.platform = RuntimePlatform.Android;
+			Application.systemLanguage = SystemLanguage.English;
 			quit = false;
 		}
 
