@@ -128,7 +128,7 @@ public static class Scenes
 		loading.loadingText = GuiText("Loading text", "Loading...", false);
 		loading.loadingTexture = Make("Loading overlay", Hud).AddComponent<GUITexture>();
 		loading.loadingTexture.enabled = false;
-		ChainMusic chain = Make("Music", Vector3.zero).AddComponent<ChainMusic>();
+		ChainMusic chain = Make("Music player", Vector3.zero).AddComponent<ChainMusic>();
 		chain.musicForThisScene = Clip(music);
 		chain.startImmediately = true;
 		Make("Framerate", Vector3.zero).AddComponent<FramerateTarget>();
