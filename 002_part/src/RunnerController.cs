@@ -146,7 +146,6 @@ public class RunnerController : MonoBehaviour {
 	}
 
 	void Update() {
-	  fakeTap = false;
 	  // Aspect ratio, not a width. Scaling the horizontal threshold by it makes both thresholds
 	  // the same physical distance. At 1920x1080: 0.04/1.778 = 0.0225 of the width = 43.2 px, the
 	  // same as 0.04 of 1080.
