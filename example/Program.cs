@@ -148,7 +148,7 @@ public static class Program
 		}
 		Input.mousePosition = point;
 		Input.SetMouseButton(true);
-		Frames(1);
+		Frames(2);
 		Input.SetMouseButton(false);
 		RaycastHit hit;
 		if (camera != null && Physics.Raycast(camera.ScreenPointToRay(point), out hit))

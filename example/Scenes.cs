@@ -318,7 +318,7 @@ public static class Scenes
 		GameObject runner = Make("Runner", spawn);
 		runner.tag = "Player";
 		CapsuleCollider capsule = runner.AddComponent<CapsuleCollider>();
-		capsule.radius = 0.4f;
+		capsule.radius = 0.3f;
 		capsule.height = 1.668564f;
 		runner.AddComponent<Rigidbody>();
 		RunnerController rc = runner.AddComponent<RunnerController>();

@@ -158,13 +158,17 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Out along the shallower of x and y, losing the speed into the solid.
+		/// Out along the shallower of x and y. The speed into a floor or a ceiling is lost; against
+		/// a wall the body keeps pressing, so it goes on once the wall ends. A capsule's round bottom
+		/// rides up over an edge lower than its radius.
 		/// </summary>
 		void PushOut(Collider body, Collider solid)
 		{
 			Vector3 d = body.Center - solid.Center, e = body.Extents + solid.Extents;
 			float depthX = e.x - Math.Abs(d.x), depthY = e.y - Math.Abs(d.y);
-			if (depthY <= depthX)
+			CapsuleCollider capsule = body as CapsuleCollider;
+			bool overEdge = capsule != null && d.y > 0f && depthY <= capsule.radius;
+			if (depthY <= depthX || overEdge)
 			{
 				float side = d.y >= 0f ? 1f : -1f;
 				transform.position += new Vector3(0f, depthY * side, 0f);
@@ -175,12 +179,7 @@ namespace UnityEngine
 			}
 			else
 			{
-				float side = d.x >= 0f ? 1f : -1f;
-				transform.position += new Vector3(depthX * side, 0f, 0f);
-				if (velocity.x * side < 0f)
-				{
-					velocity.x = 0f;
-				}
+				transform.position += new Vector3(d.x >= 0f ? depthX : -depthX, 0f, 0f);
 			}
 		}
 	}
