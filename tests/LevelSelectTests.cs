@@ -112,4 +112,21 @@ public class LevelSelectTests
 		Assert.Equal(1, PlayerPrefs.GetInt("unlocked runner4"));
 		Assert.Null(Play.Find("Lock 4"));
 	}
+
+	// The logo's debug tap opens every level with three stars from the 21st tap on.
+	[Fact]
+	public void TheTwentyFirstLogoTapOpensEveryLevel()
+	{
+		Play.Start();
+		Play.Do("tap Level list");
+		for (int i = 0; i < 20; i++)
+		{
+			Play.Do("tap Logo");
+		}
+		Assert.Equal(0, PlayerPrefs.GetInt("unlocked runner5"));
+
+		Play.Do("tap Logo");
+		Assert.Equal(1, PlayerPrefs.GetInt("unlocked runner5"));
+		Assert.Equal(3, PlayerPrefs.GetInt("stars runner5"));
+	}
 }
