@@ -5,10 +5,7 @@ public class FailTests
 {
 	static void Die()
 	{
-		for (int i = 0; i < 900 && GameController.gameState != 1; i++)
-		{
-			Play.Frames(1);
-		}
+		Play.Until(() => GameController.gameState == 1, 900);
 		Assert.Equal(1, GameController.gameState);
 	}
 

@@ -5,10 +5,7 @@ public class FinishTests
 {
 	static void Finish()
 	{
-		for (int i = 0; i < 900 && GameController.gameState != 2; i++)
-		{
-			Play.Frames(1);
-		}
+		Play.Until(() => GameController.gameState == 2, 900);
 		Assert.Equal(2, GameController.gameState);
 	}
 

@@ -5,7 +5,7 @@ public class LevelObjectTests
 {
 	static RunnerController RunTo(RunnerController runner, float x)
 	{
-		RunnerTests.Until(() => runner.transform.position.x > x);
+		Play.Until(() => runner.transform.position.x > x);
 		return runner;
 	}
 
@@ -14,13 +14,13 @@ public class LevelObjectTests
 	public void MovementAreasCarryTheRunner()
 	{
 		RunnerController runner = Play.Running("runner3");
-		RunnerTests.Until(() => runner.rigidbody.velocity.y > 0f);
+		Play.Until(() => runner.rigidbody.velocity.y > 0f);
 		Assert.Equal(30f, runner.rigidbody.velocity.y);
 		RunTo(runner, 18f);
 		Assert.Equal(13.5f - 1.7f, runner.transform.position.y, 3);
 		Assert.False(runner.rigidbody.useGravity);
 		Assert.Equal(new Vector3(10f, 0f, 0f), runner.rigidbody.velocity);
-		RunnerTests.Until(() => RunnerController.isOnSlidingCounter > 0);
+		Play.Until(() => RunnerController.isOnSlidingCounter > 0);
 		Assert.Equal(32f, runner.transform.position.x, 3);
 		RunTo(runner, 35f);
 		Assert.Equal(14f, runner.rigidbody.velocity.x);
@@ -35,7 +35,7 @@ public class LevelObjectTests
 
 		Play.Block(34.5f, 5f, 1f, 10f);
 		Play.At(32.5f, 12f);
-		RunnerTests.Until(() => RunnerController.isOnSlidingCounter > 0);
+		Play.Until(() => RunnerController.isOnSlidingCounter > 0);
 		Play.Frames(3);
 		Assert.InRange(runner.rigidbody.velocity.y, -10.7f, -10f);
 	}
@@ -46,7 +46,7 @@ public class LevelObjectTests
 	{
 		RunnerController runner = RunTo(Play.Running("runner5"), 11f);
 		Play.Do("swipe up");
-		RunnerTests.Until(() => runner.isRotating);
+		Play.Until(() => runner.isRotating);
 		Assert.Equal(Play.Find("Grip"), runner.rotatorObject);
 		Play.Do("swipe right");
 		Assert.False(runner.isRotating);
@@ -70,12 +70,12 @@ public class LevelObjectTests
 		RunTo(runner, 27f);
 		Assert.False(drop.isKinematic);
 		GameObject crumble = Play.Find("Falling block");
-		RunnerTests.Until(() => drop.isKinematic);
+		Play.Until(() => drop.isKinematic);
 		Assert.InRange(drop.transform.position.y, 1f, 2f);
 		RunTo(runner, 32f);
 		Assert.True(crumble.rigidbody.useGravity);
 		Assert.True(crumble.transform.position.y < -0.3f);
-		RunnerTests.Until(() => ball.position.x == 42f);
+		Play.Until(() => ball.position.x == 42f);
 		Assert.InRange(Time.time, 5f, 5.2f);
 		Play.Frames(80);
 		Assert.True(crumble == null);
@@ -87,7 +87,7 @@ public class LevelObjectTests
 	{
 		RunnerController runner = Play.Running("runner4");
 		Collider vent = Play.Find("Steam vent").collider;
-		RunnerTests.Until(() => Play.At(36f, 1f) && vent.enabled);
+		Play.Until(() => Play.At(36f, 1f) && vent.enabled);
 		Assert.False(runner.isDead);
 		Play.At(36f, 1f);
 		Play.Frames(2);
@@ -103,7 +103,7 @@ public class LevelObjectTests
 		runner = RunTo(Play.Running("runner5"), 25f);
 		Vector3 homing = Play.Find("Homing mine").transform.position;
 		Assert.True(homing.x < 30f && homing.y < 6f);
-		RunnerTests.Until(() => runner.isDead);
+		Play.Until(() => runner.isDead);
 		Assert.Null(Play.Find("Mine"));
 		Assert.Contains("sound: explosion", Play.Output);
 	}
@@ -113,7 +113,7 @@ public class LevelObjectTests
 	public void TheTutorialFreezesTheRunOnce()
 	{
 		RunnerController runner = Play.Running("runner2");
-		RunnerTests.Until(() => GameController.isTutorialVisible);
+		Play.Until(() => GameController.isTutorialVisible);
 		Play.Frames(1);
 		Vector3 at = runner.transform.position;
 		Play.Do("wait 1");
@@ -141,7 +141,7 @@ public class LevelObjectTests
 	{
 		Play.Load("runner");
 		Animation balloon = Play.Find("Balloon").animation;
-		RunnerTests.Until(() => !GameController.preStart);
+		Play.Until(() => !GameController.preStart);
 		Assert.True(balloon.IsPlaying("Balloon up"));
 		Play.Frames(48);
 		Assert.NotNull(Play.Find("Balloon"));

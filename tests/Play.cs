@@ -70,6 +70,17 @@ static class Play
 		Program.Frames(count);
 	}
 
+	/// <summary>
+	/// Frames until done, at most maxFrames (10 s by default).
+	/// </summary>
+	public static void Until(Func<bool> done, int maxFrames = 600)
+	{
+		for (int i = 0; i < maxFrames && !done(); i++)
+		{
+			Program.Frames(1);
+		}
+	}
+
 	public static GameObject Find(string name)
 	{
 		return GameObject.Find(name);

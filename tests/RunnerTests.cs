@@ -3,17 +3,6 @@ using Xunit;
 
 public class RunnerTests
 {
-	/// <summary>
-	/// Frames until done, at most 10 s.
-	/// </summary>
-	public static void Until(System.Func<bool> done)
-	{
-		for (int i = 0; i < 600 && !done(); i++)
-		{
-			Play.Frames(1);
-		}
-	}
-
 	// Job 4: held at the spawn point through the countdown, then running right at 13 x 1.1.
 	[Fact]
 	public void TheRunnerStartsAfterTheCountdownAndRuns()
@@ -39,7 +28,7 @@ public class RunnerTests
 		Assert.True(runner.rigidbody.velocity.y > 7f);
 		Play.Do("swipe up");
 		Assert.False(runner.doubleJumped);
-		Until(() => runner.rigidbody.velocity.y < 7f);
+		Play.Until(() => runner.rigidbody.velocity.y < 7f);
 		Play.Do("swipe up");
 		Assert.True(runner.doubleJumped);
 		Play.Do("swipe down");
@@ -68,7 +57,7 @@ public class RunnerTests
 	{
 		RunnerController runner = Play.Running("runner");
 		Play.Block(6f, 5f, 1f, 10f);
-		Until(() => runner.direction == RunnerController.Directions.Left);
+		Play.Until(() => runner.direction == RunnerController.Directions.Left);
 		Assert.True(runner.transform.position.x > 4f);
 
 		runner = Play.Running("runner");
@@ -99,10 +88,10 @@ public class RunnerTests
 				RunnerController runner = Play.Running("runner");
 				Play.Block(9f, 5f, 1f, 10f);
 				Play.Do("swipe up");
-				Until(() => GameController.isSlowMode);
+				Play.Until(() => GameController.isSlowMode);
 				Play.Frames(frame);
 				Play.Do(press);
-				Until(() => runner.direction == RunnerController.Directions.Left || runner.isDead);
+				Play.Until(() => runner.direction == RunnerController.Directions.Left || runner.isDead);
 				if (runner.isDead || runner.rigidbody.velocity.x != -15f)
 				{
 					missed += press + " on slow frame " + frame + "; ";

@@ -15,14 +15,14 @@ public class SurvivalTests
 		Assert.Equal(city.currentCityPart.GetComponent<CityPart>().endTransform.position, city.nextCityPart.GetComponent<CityPart>().startTransform.position);
 		Assert.Equal(0f, Play.Find("Survivor mine(Clone)").transform.position.y);
 		GameObject lost = (GameObject)Object.Instantiate(city.minePrefab, new Vector3(1000f, 50f, 0f), Quaternion.identity);
-		RunnerTests.Until(() => runner.transform.position.x > 31f);
+		Play.Until(() => runner.transform.position.x > 31f);
 		Assert.True(lost == null);
 		Play.Do("swipe up");
-		RunnerTests.Until(() => runner.transform.position.x > 47f);
+		Play.Until(() => runner.transform.position.x > 47f);
 		Assert.Null(Play.Find("City start"));
 		Assert.Equal(100, GameController.survivalPoints);
 		Assert.Equal("Score: " + (DistanceCounter.distance + 100), Play.Find("Score").guiText.text);
-		RunnerTests.Until(() => GameController.gameState == 1);
+		Play.Until(() => GameController.gameState == 1);
 		Play.Frames(1);
 		long best = GameCenterSingleton.Instance.scores["YOUR_SURVIVAL_LEADERBOARD_ID"];
 		Assert.InRange(best, DistanceCounter.distance + 99, DistanceCounter.distance + 100);
