@@ -97,6 +97,23 @@ public static class Scenes
 		return go;
 	}
 
+	/// <summary>
+	/// A flat board facing the camera, drawn with the material.
+	/// </summary>
+	static GameObject Board(string name, Vector3 position, float width, float height, Material material, Transform parent)
+	{
+		GameObject go = Make(name, position, parent);
+		Mesh mesh = new Mesh();
+		float x = width / 2f, y = height / 2f;
+		mesh.vertices = new Vector3[] { new Vector3(-x, -y, 0f), new Vector3(x, -y, 0f), new Vector3(x, y, 0f), new Vector3(-x, y, 0f) };
+		mesh.normals = new Vector3[] { -Vector3.forward, -Vector3.forward, -Vector3.forward, -Vector3.forward };
+		mesh.uv = new Vector2[] { new Vector2(0f, 0f), new Vector2(1f, 0f), new Vector2(1f, 1f), new Vector2(0f, 1f) };
+		mesh.SetTriangles(new int[] { 0, 2, 1, 0, 3, 2 }, 0);
+		go.AddComponent<MeshFilter>().sharedMesh = mesh;
+		go.AddComponent<MeshRenderer>().sharedMaterials = new Material[] { material };
+		return go;
+	}
+
 	static AudioClip Clip(string name)
 	{
 		AudioClip clip = new AudioClip();
@@ -189,9 +206,14 @@ public static class Scenes
 		EnableFromPrefs clock = Shown("Clock trophy", new Vector3(-1f, 3f, 6f), false).AddComponent<EnableFromPrefs>();
 		clock.eggType = EasterEgg.EasterEggType.Clock;
 		clock.prefName = "egg clock";
+		// Batched before the scene was saved, as the editor did.
 		GameObject shelf = Shown("Trophy shelf", new Vector3(-1.5f, 2.5f, 6f), true);
 		shelf.AddComponent<MeshFilter>();
-		shelf.AddComponent<DevtimeBatcher>();
+		Material wood = Art("shelf wood");
+		Board("Shelf board", new Vector3(-1.5f, 2.4f, 6.2f), 3f, 0.2f, wood, shelf.transform);
+		Board("Shelf back", new Vector3(-1.5f, 3f, 6.5f), 3f, 1f, wood, shelf.transform);
+		Board("Shelf plate", new Vector3(-1.5f, 2.2f, 6f), 1f, 0.2f, Art("shelf brass"), shelf.transform);
+		shelf.AddComponent<DevtimeBatcher>().MergeAndEngage();
 		Make("Gear", new Vector3(4f, 5f, 6f)).AddComponent<RotateGear>();
 		Make("Heap", Vector3.zero).AddComponent<HeapExpander>();
 

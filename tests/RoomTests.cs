@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -88,11 +89,36 @@ public class RoomTests
 		Assert.Equal("survival", Application.loadedLevelName);
 	}
 
+	// The shelf is batched as the room is built and keeps its batch in play; in edit mode a moved board lets it go.
 	[Fact]
-	public void TheDevtimeBatcherSwitchesItselfOffInPlay()
+	public void TheTrophyShelfIsDrawnAsOneBatchUntilABoardMovesInEditMode()
 	{
 		Play.Start();
+		GameObject shelf = Play.Find("Trophy shelf");
+		Mesh batch = shelf.GetComponent<MeshFilter>().sharedMesh;
+		MeshRenderer[] boards = shelf.transform.GetComponentsInChildren<MeshRenderer>().Where(r => r.gameObject != shelf).ToArray();
 
-		Assert.False(Play.Find("Trophy shelf").GetComponent<DevtimeBatcher>().enabled);
+		Assert.False(shelf.GetComponent<DevtimeBatcher>().enabled);
+		Assert.True(shelf.renderer.enabled);
+		Assert.All(boards, board => Assert.False(board.enabled));
+		Assert.Equal(new[] { "shelf wood", "shelf brass" }, shelf.renderer.sharedMaterials.Select(m => m.name));
+		Assert.Equal(12, batch.vertices.Length);
+		Assert.All(boards, board => Assert.All(board.GetComponent<MeshFilter>().sharedMesh.vertices, v => Assert.Contains(shelf.transform.InverseTransformPoint(board.transform.TransformPoint(v)), batch.vertices)));
+		Assert.True((batch.vertices[0] - new Vector3(-1.5f, -0.2f, 0.2f)).magnitude < 1e-4f);
+		Assert.Equal(2, batch.subMeshCount);
+		Assert.Equal(12, batch.GetTriangles(0).Length);
+		Assert.Equal(new[] { 8, 10, 9, 8, 11, 10 }, batch.GetTriangles(1));
+
+		Application.isPlaying = false;
+		LoadingController.LoadLevel("room");
+		Play.Frames(3);
+		shelf = Play.Find("Trophy shelf");
+		Assert.True(shelf.GetComponent<DevtimeBatcher>().enabled);
+		Assert.True(shelf.renderer.enabled);
+		Play.Find("Shelf plate").transform.position += new Vector3(0f, 0.1f, 0f);
+		Assert.True(shelf.renderer.enabled);
+		Play.Frames(1);
+		Assert.False(shelf.renderer.enabled);
+		Assert.True(Play.Find("Shelf plate").renderer.enabled && Play.Find("Shelf board").renderer.enabled);
 	}
 }

@@ -197,8 +197,104 @@ public class DevtimeBatcher : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Draws the meshes of all enabled children as one mesh in this object's space, one submesh
+	/// per material, records where each child stands and hides the children.
+	/// </summary>
 	public void MergeAndEngage ()
-	{}
+	{
+		if (transform == null)
+		{
+			transform = GetComponent<Transform>();
+		}
+		
+		if (mesh == null)
+		{
+			GetComponent<MeshFilter>().mesh = mesh = new Mesh();
+		}
+		
+		List<Mesh> meshes = new List<Mesh>();
+		List<int> firstVertices = new List<int>();
+		List<Material> materials = new List<Material>();
+		List<List<SubmeshAddress>> addressesByMaterial = new List<List<SubmeshAddress>>();
+		List<Vector3> vertices = new List<Vector3>();
+		List<Vector3> normals = new List<Vector3>();
+		List<Vector2> uvs = new List<Vector2>();
+		
+		spatialStateByTransform.Clear();
+		
+		foreach (Transform t in AllChildren(transform))
+		{
+			spatialStateByTransform[t] = new SpatialState(t);
+			
+			MeshFilter filter = t.GetComponent<MeshFilter>();
+			
+			if (filter == null || filter.sharedMesh == null || t.renderer == null || ! t.renderer.enabled)
+			{
+				continue;
+			}
+			
+			Mesh childMesh = filter.sharedMesh;
+			Material[] childMaterials = t.renderer.sharedMaterials;
+			
+			// A submesh with no material of its own is not drawn.
+			for (int submesh = 0;  submesh < childMesh.subMeshCount && submesh < childMaterials.Length;  submesh++)
+			{
+				int index = materials.IndexOf(childMaterials[submesh]);
+				
+				if (index < 0)
+				{
+					index = materials.Count;
+					materials.Add(childMaterials[submesh]);
+					addressesByMaterial.Add(new List<SubmeshAddress>());
+				}
+				
+				addressesByMaterial[index].Add(new SubmeshAddress(meshes.Count, submesh));
+			}
+			
+			meshes.Add(childMesh);
+			firstVertices.Add(vertices.Count);
+			
+			Quaternion turn = Quaternion.Inverse(transform.rotation) * t.rotation;
+			
+			foreach (Vector3 vertex in childMesh.vertices)
+			{
+				vertices.Add(transform.InverseTransformPoint(t.TransformPoint(vertex)));
+			}
+			
+			foreach (Vector3 normal in childMesh.normals)
+			{
+				normals.Add(turn * normal);
+			}
+			
+			uvs.AddRange(childMesh.uv);
+		}
+		
+		mesh.Clear();
+		mesh.vertices = vertices.ToArray();
+		mesh.normals = normals.ToArray();
+		mesh.uv = uvs.ToArray();
+		mesh.subMeshCount = materials.Count;
+		
+		for (int i = 0;  i < materials.Count;  i++)
+		{
+			List<int> triangles = new List<int>();
+			
+			foreach (SubmeshAddress address in addressesByMaterial[i])
+			{
+				foreach (int vertex in meshes[address.mesh].GetTriangles(address.submesh))
+				{
+					triangles.Add(firstVertices[address.mesh] + vertex);
+				}
+			}
+			
+			mesh.SetTriangles(triangles.ToArray(), i);
+		}
+		
+		renderer.sharedMaterials = materials.ToArray();
+		
+		SetVisible(true);
+	}
 	
 	void Update ()
 	{
@@ -210,8 +306,22 @@ public class DevtimeBatcher : MonoBehaviour
 		}
 	
 		{
+			// A child that moved, came or went since the merge lets the batch go.
 			if (! revise && IsEngaged)
 			{
+				Transform[] children = AllChildren(transform);
+				
+				revise = children.Length != spatialStateByTransform.Count;
+				
+				foreach (Transform t in children)
+				{
+					SpatialState state;
+					
+					if (! spatialStateByTransform.TryGetValue(t, out state) || ! state.Equals(new SpatialState(t)))
+					{
+						revise = true;
+					}
+				}
 			}
 		}	
 			

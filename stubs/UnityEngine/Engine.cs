@@ -143,6 +143,7 @@ namespace UnityEngine
 			Application.levelToLoad = null;
 			Application.loadedLevelName = null;
 			Application.platform = RuntimePlatform.Android;
+			Application.isPlaying = true;
 			Application.systemLanguage = SystemLanguage.English;
 			quit = false;
 		}

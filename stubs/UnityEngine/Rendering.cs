@@ -66,11 +66,38 @@ namespace UnityEngine
 		public Vector3[] vertices;
 		public Vector2[] uv;
 		public Vector3[] normals;
-		internal int[] triangles;
+		int[][] submeshes = { new int[0] };
+
+		public int subMeshCount
+		{
+			get { return submeshes.Length; }
+			set
+			{
+				int[][] kept = new int[value][];
+				for (int i = 0; i < value; i++)
+				{
+					kept[i] = i < submeshes.Length ? submeshes[i] : new int[0];
+				}
+				submeshes = kept;
+			}
+		}
+
+		public void Clear()
+		{
+			vertices = null;
+			uv = null;
+			normals = null;
+			submeshes = new int[][] { new int[0] };
+		}
+
+		public int[] GetTriangles(int submesh)
+		{
+			return (int[])submeshes[submesh].Clone();
+		}
 
 		public void SetTriangles(int[] triangles, int submesh)
 		{
-			this.triangles = triangles;
+			submeshes[submesh] = (int[])triangles.Clone();
 		}
 	}
 

@@ -51,7 +51,10 @@ namespace UnityEngine
 
 		public static bool isLoadingLevel { get { return levelToLoad != null; } }
 
-		public static bool isPlaying { get { return true; } }
+		/// <summary>
+		/// False while the host runs frames in edit mode.
+		/// </summary>
+		public static bool isPlaying { get; set; } = true;
 
 		public static RuntimePlatform platform = RuntimePlatform.Android;
 
