@@ -12,8 +12,13 @@ public static class Program
 	const float Frame = 1f / 60f;
 	static bool loaded;
 
-	public static void Main()
+	public static int Main(string[] args)
 	{
+		if (args.Length > 0 && !Store(args[0]))
+		{
+			Console.WriteLine("stores: GooglePlay, Amazon, iPhone");
+			return 1;
+		}
 		Start(Console.WriteLine);
 		string line;
 		while (!Engine.quit && (line = Console.ReadLine()) != null)
@@ -37,6 +42,26 @@ public static class Program
 				Console.WriteLine("can't read: " + line);
 			}
 		}
+		return 0;
+	}
+
+	/// <summary>
+	/// The build to start: GooglePlay or Amazon on Android, or iPhone; false for another name.
+	/// </summary>
+	public static bool Store(string store)
+	{
+		if (store == "iPhone")
+		{
+			Application.platform = RuntimePlatform.IPhonePlayer;
+			return true;
+		}
+		if (Array.IndexOf(Enum.GetNames(typeof(PlatformSettings.AndroidPlatforms)), store) < 0)
+		{
+			return false;
+		}
+		Application.platform = RuntimePlatform.Android;
+		Scenes.androidPlatform = (PlatformSettings.AndroidPlatforms)Enum.Parse(typeof(PlatformSettings.AndroidPlatforms), store);
+		return true;
 	}
 
 	/// <summary>
@@ -86,10 +111,15 @@ public static class Program
 				{
 					return false;
 				}
+				// A gamepad button connects the pad.
+				if (key.ToString().StartsWith("JoystickButton"))
+				{
+					Moga_Input.controllersConnected = 1;
+				}
 				Input.SetKey(key, true);
 				Frames(1);
 				Input.SetKey(key, false);
-				Frames(1);
+				Frames(2);
 				return true;
 			case "stick":
 				string[] axes = rest.Split(' ');
@@ -97,6 +127,7 @@ public static class Program
 				{
 					return false;
 				}
+				Moga_Input.controllersConnected = 1;
 				Input.SetAxis("Horizontal", h);
 				Input.SetAxis("Vertical", v);
 				Frames(1);
@@ -208,7 +239,8 @@ public static class Program
 	}
 
 	/// <summary>
-	/// The scene, where the player is and the texts that show.
+	/// The scene, where the player is, the texts that show, what shows without text by its
+	/// material's name, and the looping music that plays.
 	/// </summary>
 	public static string Status()
 	{
@@ -227,6 +259,21 @@ public static class Program
 			if (text.enabled && text.text.Length > 0)
 			{
 				parts.Add(text.text.Replace("\n", " "));
+			}
+		}
+		foreach (Renderer shown in (Renderer[])UnityEngine.Object.FindObjectsOfType(typeof(Renderer)))
+		{
+			string material = shown.sharedMaterials.Length > 0 ? shown.sharedMaterials[0].name : shown.material.name;
+			if (shown.enabled && shown.GetComponent<TextMesh>() == null && material.Length > 0)
+			{
+				parts.Add(material);
+			}
+		}
+		foreach (AudioSource music in (AudioSource[])UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
+		{
+			if (music.enabled && music.loop && music.clip != null)
+			{
+				parts.Add("music: " + music.clip.name + (music.volume == 0f ? " (silent)" : string.Empty));
 			}
 		}
 		return string.Join(" | ", parts);

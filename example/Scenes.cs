@@ -11,6 +11,11 @@ public static class Scenes
 	public static readonly string[] Levels = { "runner", "runner2", "runner3", "runner4", "runner5" };
 
 	/// <summary>
+	/// The store of the Android build.
+	/// </summary>
+	public static PlatformSettings.AndroidPlatforms androidPlatform = PlatformSettings.AndroidPlatforms.GooglePlay;
+
+	/// <summary>
 	/// Where the touch buttons stand, seen by the orthographic camera named "Camera".
 	/// </summary>
 	static readonly Vector3 Hud = new Vector3(0f, 1000f, 0f);
@@ -90,10 +95,15 @@ public static class Scenes
 		return go;
 	}
 
+	/// <summary>
+	/// Drawn without text: its material is named after it.
+	/// </summary>
 	static GameObject Shown(string name, Vector3 position, bool visible, Transform parent = null)
 	{
 		GameObject go = Make(name, position, parent);
-		go.AddComponent<MeshRenderer>().enabled = visible;
+		MeshRenderer renderer = go.AddComponent<MeshRenderer>();
+		renderer.enabled = visible;
+		renderer.material.name = name;
 		return go;
 	}
 
@@ -170,7 +180,7 @@ public static class Scenes
 		Common("room music");
 		HudCamera();
 		MainCamera(new Vector3(0f, 4f, -14f));
-		Make("PlatformSettings", Vector3.zero).AddComponent<PlatformSettings>().androidPlatform = PlatformSettings.AndroidPlatforms.GooglePlay;
+		Make("PlatformSettings", Vector3.zero).AddComponent<PlatformSettings>().androidPlatform = androidPlatform;
 		Make("LevelsList", Vector3.zero).AddComponent<LevelsList>().stringLevelList = Levels;
 		Make("LanguageManager", Vector3.zero).AddComponent<LanguageManager>();
 		Box("Floor", new Vector3(0f, -0.5f, 0f), new Vector3(60f, 1f, 12f), "Floor");
@@ -322,9 +332,9 @@ public static class Scenes
 			holder.star1 = Make("Level star 1", place, t);
 			holder.star2 = Make("Level star 2", place, t);
 			holder.star3 = Make("Level star 3", place, t);
-			holder.medal0 = Shown("Level medal none", place, false, t);
-			holder.medal1 = Shown("Level medal silver", place, false, t);
-			holder.medal2 = Shown("Level medal gold", place, false, t);
+			holder.medal0 = Shown("Level medal none " + (i + 1), place, false, t);
+			holder.medal1 = Shown("Level medal silver " + (i + 1), place, false, t);
+			holder.medal2 = Shown("Level medal gold " + (i + 1), place, false, t);
 			holder.aluminiumLockedText = Text("Missing aluminium " + (i + 1), place + new Vector3(0f, -0.5f, 0f), string.Empty, t);
 		}
 		GameObject grid = Make("Gamepad grid", Hud + new Vector3(-6f, 2f, -1f));

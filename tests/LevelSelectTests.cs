@@ -25,10 +25,10 @@ public class LevelSelectTests
 		Assert.Equal(2, LevelsList.finishedLevels);
 		Assert.Null(Play.Find("Lock 1"));
 		Assert.True(Part("Mission 1", "Level star 3").activeSelf);
-		Assert.True(Part("Mission 1", "Level medal gold").renderer.enabled);
+		Assert.True(Part("Mission 1", "Level medal gold 1").renderer.enabled);
 		Assert.True(Part("Mission 2", "Level star 1").activeSelf);
 		Assert.False(Part("Mission 2", "Level star 2").activeSelf);
-		Assert.True(Part("Mission 2", "Level medal none").renderer.enabled);
+		Assert.True(Part("Mission 2", "Level medal none 2").renderer.enabled);
 		Assert.NotNull(Play.Find("Lock 3"));
 
 		GameController.globalAluminiumLevelList[1] = 10;

@@ -18,7 +18,10 @@ static class Play
 
 	static Dictionary<FieldInfo, object> firstValues;
 
-	public static void Start()
+	/// <summary>
+	/// A new start of the example, with the store it takes as its argument.
+	/// </summary>
+	public static void Start(string store = "GooglePlay")
 	{
 		if (firstValues == null)
 		{
@@ -52,6 +55,7 @@ static class Play
 			}
 		}
 		Engine.Reset();
+		Assert.True(Program.Store(store));
 		UnityEngine.Random.InitState(1);
 		Output.Clear();
 		Program.Start(Output.Add);

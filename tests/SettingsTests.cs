@@ -68,20 +68,12 @@ public class SettingsTests
 		Play.Do("tap Rate");
 		Assert.Contains("open: market://details?id=com.example.runner", Play.Output);
 
-		Application.platform = RuntimePlatform.IPhonePlayer;
-		LoadingController.LoadLevel("room");
-		Play.Do("wait 0.1", "tap Rate");
-		Application.platform = RuntimePlatform.Android;
+		Play.Start("iPhone");
+		Play.Do("tap Rate");
 		Assert.Contains("open: itms-apps://itunes.apple.com/app/id000000000", Play.Output);
 
-		System.Action<string> build = Engine.sceneBuilder;
-		Engine.sceneBuilder = scene =>
-		{
-			build(scene);
-			Play.Get<PlatformSettings>().androidPlatform = PlatformSettings.AndroidPlatforms.Amazon;
-		};
-		LoadingController.LoadLevel("room");
-		Play.Do("wait 0.1", "tap Rate");
+		Play.Start("Amazon");
+		Play.Do("tap Rate");
 		Assert.Contains("open: amzn://apps/android?p=com.example.runner", Play.Output);
 		Assert.Null(Play.Find("Swarm"));
 	}

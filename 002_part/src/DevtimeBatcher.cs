@@ -15,7 +15,7 @@ public class DevtimeBatcher : MonoBehaviour
 	
 	
 	/// <summary>
-	/// Cached in Update, because the inherited property is hidden by this field.
+	/// Cached in Update and MergeAndEngage, because the inherited property is hidden by this field.
 	/// </summary>
 	new Transform transform;
 	
