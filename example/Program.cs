@@ -137,6 +137,11 @@ public static class Program
 				Engine.SendToAll("OnApplicationFocus", false);
 				Frames(1);
 				return true;
+			case "back":
+				Engine.SendToAll("OnApplicationPause", false);
+				Engine.SendToAll("OnApplicationFocus", true);
+				Frames(1);
+				return true;
 			case "wait":
 				if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || seconds < 0f)
 				{

@@ -23,7 +23,7 @@ public class PauseTests
 		Assert.True(runner.transform.position.x > x);
 	}
 
-	// Gamepad button 7 toggles the pause; the app going away pauses and mutes, B resumes and unmutes.
+	// Gamepad button 7 toggles the pause; the app going away pauses and mutes, B resumes and unmutes; coming back unmutes.
 	[Fact]
 	public void TheGamepadAndTheAppGoingAwayPause()
 	{
@@ -38,6 +38,10 @@ public class PauseTests
 		Assert.True(ChainMusic.instance.suppress);
 		Play.Do("press JoystickButton1");
 		Assert.False(GameController.isPaused);
+		Assert.False(ChainMusic.instance.suppress);
+
+		Play.Do("away", "back");
+		Assert.True(GameController.isPaused);
 		Assert.False(ChainMusic.instance.suppress);
 	}
 

@@ -100,20 +100,20 @@ using System.Collections.Generic;
 			}
 		}
 	
-		void OnApplicationPause ()
+		void OnApplicationPause (bool paused)
 		{
-			muteOnPause = true;
+			muteOnPause = paused;
 		}
 	
-		void OnApplicationFocus ()
+		void OnApplicationFocus (bool focused)
 		{
-			muteOnPause = true;
+			muteOnPause = !focused;
 		}
 	
 		void FixedUpdate ()
 		{
-			// Setting 0 restores the saved volume and setting 1 forces silence; a pause or focus
-			// event also forces silence.
+			// Setting 0 restores the saved volume and setting 1 forces silence; the app going away
+			// (paused or out of focus) also forces silence until it comes back.
 			if(GameController.musicOnOff == 0&&!muteOnPause)
 			volume = tempVolume;
 			if(GameController.musicOnOff == 1 || muteOnPause)

@@ -374,18 +374,18 @@ public class RunnerController : MonoBehaviour {
 
 	/// <summary>
 	/// Both handlers only pause while a game is running. They also suppress the chained music
-	/// whenever they are called.
+	/// when the app goes away (paused or out of focus).
 	/// </summary>
-	void  OnApplicationPause() {
-	  if (ChainMusic.instance != null) {
+	void  OnApplicationPause(bool paused) {
+	  if (paused && ChainMusic.instance != null) {
 	    ChainMusic.instance.suppress = true;
 	  }
 	  if (GameController.gameState == GameController.GameState.Game) {
 	    GameController.isPaused = true; 
 	  }
 	}
-	void  OnApplicationFocus() {
-	  if (ChainMusic.instance != null) {
+	void  OnApplicationFocus(bool focused) {
+	  if (!focused && ChainMusic.instance != null) {
 	    ChainMusic.instance.suppress = true;
 	  }
 	  if (GameController.gameState == GameController.GameState.Game) {
