@@ -71,7 +71,7 @@ public class FinishTests
 		Assert.True(Play.Find("Result medal none").renderer.enabled);
 	}
 
-	// Next mission, restart and exit by tap; the gamepad buttons only after the one-second guard.
+	// Next mission, restart and exit by tap, also in a level not in the list; the gamepad buttons only after the one-second guard.
 	[Fact]
 	public void TheFinishScreenButtonsWork()
 	{
@@ -97,6 +97,15 @@ public class FinishTests
 		Assert.Equal("runner", Application.loadedLevelName);
 		Finish();
 		Play.Do("wait 1", "press JoystickButton2");
+		Assert.Equal("levels", Application.loadedLevelName);
+
+		// A level that is not in the level list ends with a working finish screen too.
+		Play.Start();
+		Play.Do("tap Level list");
+		GameController.globalLevelList = new string[] { "runner2" };
+		LoadingController.LoadLevel("runner");
+		Finish();
+		Play.Do("tap Exit");
 		Assert.Equal("levels", Application.loadedLevelName);
 	}
 }

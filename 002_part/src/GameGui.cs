@@ -63,7 +63,7 @@ public class GameGui : MonoBehaviour {
 		}
 		
 		// currLev stays -1 when the scene is not in the list, so the mission label shows "Mission
-		// 0".
+		// 0" and the finish screen shows no medal or time summary.
 		if(GameController.globalLevelList != null){
 			for(int i = 0; i < GameController.globalLevelList.Length; i++){
 				if(GameController.globalLevelList[i] == Application.loadedLevelName){
@@ -220,7 +220,7 @@ public class GameGui : MonoBehaviour {
 		
 				// myRank is always -1 here, so on the finish screen this runs every frame and sets
 				// the medal and summary text again.
-				if(myRank == -1 && GameController.globalLevelList != null){	
+				if(myRank == -1 && GameController.globalLevelList != null && currLev != -1){	
 					//medal calc
 					myRank = CalculateRank(GameController.globalTimeLevelList[currLev], GameController.numberOfBars, timeCounted);
 					if(myRank == 0){
@@ -304,7 +304,7 @@ public class GameGui : MonoBehaviour {
 		}
 		
 		if(GameController.gameState == 2){
-			if(!adShown){
+			if(!adShown && GameController.globalLevelList != null){
 				adShown = true;
 				
 				for(int i = 0; i < GameController.globalLevelList.Length; i++){
