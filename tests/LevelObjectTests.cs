@@ -9,7 +9,7 @@ public class LevelObjectTests
 		return runner;
 	}
 
-	// Mission 3: spring, ladder, pipe, belt, wind and wall-walk area act on the runner as it passes.
+	// Mission 3: spring, ladder, pipe, belt, wind and wall-walk area act on the runner as it passes; a tap bounces it off a slider wall.
 	[Fact]
 	public void MovementAreasCarryTheRunner()
 	{
@@ -33,11 +33,17 @@ public class LevelObjectTests
 		Play.Frames(10);
 		Assert.True(runner.transform.position.y > 3.1f);
 
-		Play.Block(34.5f, 5f, 1f, 10f);
+		GameObject wall = Play.Block(34.5f, 5f, 1f, 10f);
 		Play.At(32.5f, 12f);
 		Play.Until(() => RunnerController.isOnSlidingCounter > 0);
 		Play.Frames(3);
 		Assert.InRange(runner.rigidbody.velocity.y, -10.7f, -10f);
+
+		wall.tag = "Slider";
+		Input.SetMouseButton(true);
+		Play.Until(() => runner.direction == RunnerController.Directions.Left);
+		Assert.Equal(-15f, runner.rigidbody.velocity.x);
+		Input.SetMouseButton(false);
 	}
 
 	// Mission 5: jumping into the grip grabs it; a swipe lets go along the swipe at 17 x 1.25.

@@ -754,7 +754,7 @@ public class RunnerController : MonoBehaviour {
 			  doubleJumped = false;
 			  boostedLeft = false;
 			  boostedRight = false;
-			  rigidbody.velocity = new Vector3(15 * multiplier, 15, 0);
+			  rigidbody.velocity = new Vector3(15, 15, 0);
 			  isOnRotateCounter = 0;
 			  swipeUp = false;
 			  swipeRight = false;
@@ -773,7 +773,7 @@ public class RunnerController : MonoBehaviour {
 			  jumpTime = 0;
 			  direction = Directions.Left; 
 			  rotatorObject = null;
-			  rigidbody.velocity = new Vector3(15 * multiplier, 15, 0);
+			  rigidbody.velocity = new Vector3(-15, 15, 0);
 			  isOnRotateCounter = 0;
 			  doubleJumped = false;
 			  boostedLeft = false;
