@@ -46,7 +46,7 @@ public class LevelObjectTests
 		Input.SetMouseButton(false);
 	}
 
-	// Mission 5: jumping into the grip grabs it; a swipe lets go along the swipe at 17 x 1.25.
+	// Mission 5: jumping into the grip grabs it and holds the runner above it at the worked-out radius; a swipe lets go along the swipe at 17 x 1.25.
 	[Fact]
 	public void TheGripHoldsTheRunnerUntilASwipe()
 	{
@@ -54,6 +54,9 @@ public class LevelObjectTests
 		Play.Do("swipe up");
 		Play.Until(() => runner.isRotating);
 		Assert.Equal(Play.Find("Grip"), runner.rotatorObject);
+		Play.Frames(60);
+		Assert.Equal(18f, runner.transform.position.x, 1);
+		Assert.InRange(runner.transform.position.y, 6.3f, 6.45f);
 		Play.Do("swipe right");
 		Assert.False(runner.isRotating);
 		Assert.Equal(17f * 1.25f, runner.rigidbody.velocity.x, 3);

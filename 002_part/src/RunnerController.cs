@@ -126,8 +126,6 @@ public class RunnerController : MonoBehaviour {
 	}
 
 	Vector3 RandomCircle (Vector3 center, float radius) {
-	  rotateAngle = 180;
-	  radius = 1.5f;
 	  if (rotateAngle < 0) {
 		GameController.PlaySound(swishSound);
 		direction = Directions.Left; 
@@ -137,8 +135,8 @@ public class RunnerController : MonoBehaviour {
 		direction =Directions.Right; 
 	  }
 	  Vector3 pos;
-	  // Angles run clockwise from straight above the center. At 180° and radius 1.5 the point lies
-	  // 1.5 below the center.
+	  // Angles run clockwise from straight above the center. At the start angles 0° and 360° the
+	  // point lies straight above the center.
 	  pos.x = center.x + radius * Mathf.Sin(rotateAngle * Mathf.Deg2Rad);
 	  pos.y = center.y + radius * Mathf.Cos(rotateAngle * Mathf.Deg2Rad);
 	  pos.z = 0;
