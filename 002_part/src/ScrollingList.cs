@@ -3,6 +3,7 @@ using UnityEngine;
 public class ScrollingList : MonoBehaviour {
 	float startPositionY;
 	float dragStartY;
+	bool wasDown;
 	
 	// Use this for initialization
 	void Start () {
@@ -10,10 +11,13 @@ public class ScrollingList : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		if (Input.GetMouseButtonDown(0))
+		// The first fixed step with the button held takes the drag start, also when the press
+		// came in a frame without a fixed step.
+		if (Input.GetMouseButton(0) && !wasDown)
 		{
 			dragStartY = Input.mousePosition.y;
 		}
+		wasDown = Input.GetMouseButton(0);
 		
 		if (Input.GetMouseButton(0))
 		{
