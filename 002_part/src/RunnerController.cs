@@ -96,6 +96,7 @@ public class RunnerController : MonoBehaviour {
 	float startMouseX;
 	bool alreadySwiped;
 	bool onceDown;
+	bool released;
 
 
 	bool keyAlreadyDown;
@@ -360,6 +361,7 @@ public class RunnerController : MonoBehaviour {
 	  }
 	  if (Moga_Input.GetMouseButtonUp(0)) {
 	    onceDown = false;
+	    released = true;
 	    alreadySwiped = false;
 	    swipeLeft = false;
 	    swipeUp = false;
@@ -1035,9 +1037,10 @@ public class RunnerController : MonoBehaviour {
 		  isRotating = false; 
 		} 			
 
-		// Releasing the press ends the start-jump state. A jump needs isStartJumping to be set
-		// again by touching ground.
-		if (Moga_Input.GetMouseButtonUp(0)) {
+		// Releasing the press (seen in Update) ends the start-jump state. A jump needs
+		// isStartJumping to be set again by touching ground.
+		if (released) {
+		  released = false;
 		  isStartJumping = false; 
 		  jumpTime = 100;
 		}
