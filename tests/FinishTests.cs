@@ -31,17 +31,13 @@ public class FinishTests
 		Assert.NotNull(Play.Find("Lock 3"));
 	}
 
-	// Saved gold times and star totals of 30 or more are reported at the finish after they were saved.
+	// A gold time and a star total of 30 or more are reported at the finish that reaches them.
 	[Fact]
 	public void GoldMedalsAndStarTotalsAreReported()
 	{
 		Play.Load("runner");
 		GameController.globalLevelListStars[1] = 27;
 		Play.Do("wait 6");
-		Assert.False(GameCenterSingleton.Instance.achievements.ContainsKey("YOUR_ACHIEVEMENT_ID_30_STARS"));
-		Assert.False(GameCenterSingleton.Instance.scores.ContainsKey(GameController.goldMedalAndroidID));
-
-		Play.Do("tap Restart", "wait 6");
 		Assert.Equal(1L, GameCenterSingleton.Instance.scores[GameController.goldMedalAndroidID]);
 		Assert.Equal(100f, GameCenterSingleton.Instance.achievements["YOUR_ACHIEVEMENT_ID_30_STARS"]);
 		Assert.False(GameCenterSingleton.Instance.achievements.ContainsKey("YOUR_ACHIEVEMENT_ID_60_STARS"));

@@ -133,12 +133,6 @@ public class GameController : MonoBehaviour {
 		int sumMedals = 0;
 		
 		for(int i = 0; i < globalLevelList.Length; i++){
-			sum+= globalLevelListStars[i];
-			int currMedalRank = GameGui.CalculateRank(globalTimeLevelList[i], globalLevelListStars[i], PlayerPrefs.GetFloat("time "+globalLevelList[i], 0));
-			if(currMedalRank == 2 && PlayerPrefs.GetFloat("time "+globalLevelList[i], 0) > 0){
-				sumMedals+=1;
-			}
-			
 			// Set at the current level and used at the next index, so the level that follows gets
 			// unlocked; the last level in the list unlocks nothing.
 			if(unlock){
@@ -160,6 +154,12 @@ public class GameController : MonoBehaviour {
 					}
 				}
 				unlock = true;
+			}
+			
+			sum+= globalLevelListStars[i];
+			int currMedalRank = GameGui.CalculateRank(globalTimeLevelList[i], globalLevelListStars[i], PlayerPrefs.GetFloat("time "+globalLevelList[i], 0));
+			if(currMedalRank == 2 && PlayerPrefs.GetFloat("time "+globalLevelList[i], 0) > 0){
+				sumMedals+=1;
 			}
 		}
 		
