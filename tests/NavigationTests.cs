@@ -36,7 +36,7 @@ public class NavigationTests
 		Assert.Equal("levels", Application.loadedLevelName);
 	}
 
-	// Escape works once per scene load: level to list, list to room, room quits.
+	// Escape works once per scene load: level to list, list to room, room quits; leaving slow motion gives the physics step back.
 	[Fact]
 	public void EscapeGoesBackOneStepAndQuitsFromTheRoom()
 	{
@@ -51,6 +51,14 @@ public class NavigationTests
 		Engine.quit = false;
 		Escape();
 		Assert.False(Engine.quit);
+
+		Play.Running("runner");
+		Play.Block(9f, 5f, 1f, 10f);
+		Play.Do("swipe up");
+		Play.Until(() => GameController.isSlowMode);
+		Play.Frames(2);
+		Escape();
+		Assert.Equal(0.02f, Time.fixedDeltaTime);
 	}
 
 	[Fact]

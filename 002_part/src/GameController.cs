@@ -123,6 +123,12 @@ public class GameController : MonoBehaviour {
 		
 	}
 	
+	// Leaving the scene in slow motion gives the physics step back, so the next scene does not
+	// take the slowed step as its standard one.
+	void OnDisable() {
+		Time.fixedDeltaTime = standardFixedDeltaTime;
+	}
+	
 	/// <summary>
 	/// Walks the level list in order: it saves stars and best time for the current scene, unlocks
 	/// the entry after it, and totals stars and gold medals for the online reports.
