@@ -145,22 +145,22 @@ public class RunnerController : MonoBehaviour {
 	}
 
 	void Update() {
-	  // Aspect ratio, not a width. Scaling the horizontal threshold by it makes both thresholds
-	  // the same physical distance. At 1920x1080: 0.04/1.778 = 0.0225 of the width = 43.2 px, the
-	  // same as 0.04 of 1080.
-	  float screenWidth = (float)Screen.width / (float)Screen.height;
+	  // Scaling the horizontal threshold by the aspect ratio makes both thresholds the same
+	  // physical distance. At 1920x1080: 0.04/1.778 = 0.0225 of the width = 43.2 px, the same as
+	  // 0.04 of 1080.
+	  float aspectRatio = (float)Screen.width / (float)Screen.height;
 	  float tolerance = 0.04f;
-	  float toleranceWidth = 0.04f / screenWidth;
+	  float toleranceWidth = tolerance / aspectRatio;
 
-	  bool sw  = Moga_Input.GetKeyDown(KeyCode.JoystickButton0)  || Moga_Input.GetKeyDown(KeyCode.JoystickButton12);
-	  bool aa  = Moga_Input.GetKeyDown(KeyCode.JoystickButton1) || Moga_Input.GetKeyDown(KeyCode.JoystickButton13);
+	  bool up  = Moga_Input.GetKeyDown(KeyCode.JoystickButton0)  || Moga_Input.GetKeyDown(KeyCode.JoystickButton12);
+	  bool down  = Moga_Input.GetKeyDown(KeyCode.JoystickButton1) || Moga_Input.GetKeyDown(KeyCode.JoystickButton13);
 	  bool left  = Moga_Input.GetKeyDown(KeyCode.JoystickButton4)  || Moga_Input.GetKeyDown(KeyCode.JoystickButton14);
 	  bool right  = Moga_Input.GetKeyDown(KeyCode.JoystickButton5) || Moga_Input.GetKeyDown(KeyCode.JoystickButton15);
 
 	  // A stick or button press counts as a tap (fakeTap) only when the stick has returned to
 	  // neutral since the last action that set keyAlreadyDown.
 	  if (keyAlreadyDown ==false) {
-	    if (Moga_Input.GetAxisRaw("Vertical") < 0 || Moga_Input.GetAxisRaw("Vertical") > 0 || Moga_Input.GetAxisRaw("Horizontal") > 0 || Moga_Input.GetAxisRaw("Horizontal") < 0 || sw || aa || left|| right  ) {
+	    if (Moga_Input.GetAxisRaw("Vertical") < 0 || Moga_Input.GetAxisRaw("Vertical") > 0 || Moga_Input.GetAxisRaw("Horizontal") > 0 || Moga_Input.GetAxisRaw("Horizontal") < 0 || up || down || left|| right  ) {
 		fakeTap = true;
 	    }
 	  }
@@ -176,10 +176,10 @@ public class RunnerController : MonoBehaviour {
 	    if (swipeRight == false && keyAlreadyDown== false && right) {
 		swipeRight = true;
 	    }
-	    if (swipeUp == false && keyAlreadyDown== false && sw) {
+	    if (swipeUp == false && keyAlreadyDown== false && up) {
 		swipeUp = true;
 	    }
-	    if (swipeDown == false && keyAlreadyDown== false && aa) {
+	    if (swipeDown == false && keyAlreadyDown== false && down) {
 		swipeDown = true;
 	    }
 	    if (swipeLeft == false && keyAlreadyDown== false && Moga_Input.GetAxisRaw("Horizontal") < 0) {
@@ -197,14 +197,14 @@ public class RunnerController : MonoBehaviour {
 	  }
 
 	  if (isRotating == true) {
-	    if (keyAlreadyDown ==false && (Moga_Input.GetAxisRaw("Vertical") > 0 ||   sw)) {
+	    if (keyAlreadyDown ==false && (Moga_Input.GetAxisRaw("Vertical") > 0 ||   up)) {
 		longSwipeDone = true;
 		longSwipeDirection = new Vector3(0,1,0);
 		startMouseX = Moga_Input.mousePosition.x;
 		startMouseY = Moga_Input.mousePosition.y;
 		swipeUpRotator = true;
 		alreadySwiped = true;
-	    } else if (keyAlreadyDown ==false && (Moga_Input.GetAxisRaw("Vertical") < 0 || aa )) {
+	    } else if (keyAlreadyDown ==false && (Moga_Input.GetAxisRaw("Vertical") < 0 || down )) {
 		longSwipeDone = true;
 		longSwipeDirection = new Vector3(0,-1,0);
 		startMouseX = Moga_Input.mousePosition.x;
@@ -250,7 +250,7 @@ public class RunnerController : MonoBehaviour {
 		  float deltaY = startMouseY / Screen.height  - Moga_Input.mousePosition.y / Screen.height;
 		  // Multiplying by the aspect ratio puts deltaX in screen-height units, so its size can be
 		  // compared fairly with deltaY.
-		  float deltaX = (startMouseX / Screen.width - Moga_Input.mousePosition.x / Screen.width) * screenWidth;
+		  float deltaX = (startMouseX / Screen.width - Moga_Input.mousePosition.x / Screen.width) * aspectRatio;
 		  // Only one swipe per press. alreadySwiped stays set until the button is released.
 		  alreadySwiped = true;
 		  longSwipeDone = true;
@@ -314,7 +314,7 @@ public class RunnerController : MonoBehaviour {
 		}
 		if (ok == true) {
 		  float deltaY = startMouseY / Screen.height  - Moga_Input.mousePosition.y / Screen.height;
-		  float deltaX = (startMouseX / Screen.width - Moga_Input.mousePosition.x / Screen.width) * screenWidth;
+		  float deltaX = (startMouseX / Screen.width - Moga_Input.mousePosition.x / Screen.width) * aspectRatio;
 		  alreadySwiped = true;
 		  startMouseX = Moga_Input.mousePosition.x;
 		  startMouseY = Moga_Input.mousePosition.y;
@@ -470,8 +470,8 @@ public class RunnerController : MonoBehaviour {
 	    dustParticle.enableEmission = false;
 	    endCounter++;
 	    rigidbody.velocity = new Vector3(0, rigidbody.velocity.y, 0);
-	    // endCounter counts physics steps: "give" plays on steps 21–59, "standing" on 60–70, and
-	    // the fly-away starts after 70 (1.4 s at Unity's default 0.02 s step).
+	    // endCounter counts physics steps: "give" plays on steps 21–59, "standing" on 1–20 and
+	    // 60–70, and the fly-away starts after 70 (1.4 s at Unity's default 0.02 s step).
 	    if (endCounter > 20 && endCounter < 60) {
 		animatedObject.animation.Play("give");
 	    } else if (endCounter > 70) {
@@ -482,7 +482,7 @@ public class RunnerController : MonoBehaviour {
 		  GameController.PlaySound(jumpSound);
 		  GameController.PlaySound(flySound);
 		  GameObject tempObject = Instantiate(endLevelAnimationPrefab, transform.position, transform.rotation) as GameObject;
-		  endLevelAnimation = tempObject.gameObject.GetComponentInChildren<Animation>().gameObject;
+		  endLevelAnimation = tempObject.GetComponentInChildren<Animation>().gameObject;
 
 		} else { 
 		  transform.position = endLevelAnimation.transform.position;
@@ -614,7 +614,7 @@ public class RunnerController : MonoBehaviour {
 		    isOnRotateCounter = 0;
 		    swipeUp = false;
 		    alreadySwiped = true;
-		    GameObject jetPackTemp = Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation) as GameObject;
+		    Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 		    doubleJumped = false;
 		    boostedLeft = false;
 		    boostedRight = false;
@@ -632,7 +632,7 @@ public class RunnerController : MonoBehaviour {
 		    animatedObject.animation.Play("climbEdge");
 		  } else if (hitFrontRightV.collider.tag == "Block" && bounceTime <= Time.time && direction == Directions.Right) {
 		    isDead = true;
-		    GameObject jetPackTemp = Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation) as GameObject;	
+		    Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);	
 		  }
 		}	
 		if (hitFrontLeftVBool) {	
@@ -645,7 +645,7 @@ public class RunnerController : MonoBehaviour {
 		    rotatorObject=null;
 		    direction = Directions.Right; 
 		    bounceTime= 0;
-		    GameObject jetPackTemp = Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation) as GameObject;
+		    Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);
 		    rigidbody.velocity = new Vector3(15, 15 * gravityModifierForJump, 0);
 		    isOnRotateCounter = 0;
 		    swipeUp = false;
@@ -663,7 +663,7 @@ public class RunnerController : MonoBehaviour {
 		    animatedObject.animation.Play("climbEdge");
 		  } else if (hitFrontLeftV.collider.tag == "Block" && bounceTime <= Time.time && direction == Directions.Left && hitFrontLeftV2Bool) {
 		    isDead = true;
-		    GameObject jetPackTemp = Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation) as GameObject;	
+		    Instantiate(jetpackParticle, dustParticle.transform.position, dustParticle.transform.rotation);	
 		  }
 		}	
 		if (isDead == false && hitFrontRightBool == true && direction == Directions.Right) {
@@ -819,12 +819,12 @@ public class RunnerController : MonoBehaviour {
 		  float radius = 1.75f; 
 		  // The radius grows with the height of the rotator above the runner. A rotator 3.5 units
 		  // higher gives 1.75 + 1 = 2.75.
-		  float upperPoint =  (rotatorObject.transform.position.y -  transform.position.y)/3.5f;
-		  radius += upperPoint;
-		  Vector3 VV = new Vector3(0.3f, 0.3f, 0.3f);
-		  // VV restarts at (0.3, 0.3, 0.3) on every step, so SmoothDamp keeps no velocity from
+		  float extraRadius =  (rotatorObject.transform.position.y -  transform.position.y)/3.5f;
+		  radius += extraRadius;
+		  Vector3 smoothVelocity = new Vector3(0.3f, 0.3f, 0.3f);
+		  // smoothVelocity restarts at (0.3, 0.3, 0.3) on every step, so SmoothDamp keeps no velocity from
 		  // step to step.
-		  transform.position = Vector3.SmoothDamp(transform.position, RandomCircle(rotatorObject.transform.position, radius),  ref VV, 0.06f);
+		  transform.position = Vector3.SmoothDamp(transform.position, RandomCircle(rotatorObject.transform.position, radius),  ref smoothVelocity, 0.06f);
 		} else if (isOnLadderCounter > 0 && wasOnTheFloor == true) {
 		  // Pushes a press already held 4 or more steps to 14, so one more step reaches the
 		  // 15-step limit and the press stops acting as a tap.
@@ -928,7 +928,7 @@ public class RunnerController : MonoBehaviour {
 		    if (doubleJumped == false) {
 			GameController.PlaySound(doubleJumpSound);
 			animatedObject.animation.Play("Running");
-			GameObject jetPackTemp = Instantiate(jetpackParticle, transform.position, transform.rotation) as GameObject;
+			Instantiate(jetpackParticle, transform.position, transform.rotation);
 		    }
 		    doubleJumped = true;
 		  }
@@ -983,7 +983,7 @@ public class RunnerController : MonoBehaviour {
 			// fall speed to 15.
 			if (rigidbody.velocity.y > -10) {
 			  GameController.PlaySound(doubleJumpSound);
-			  GameObject dive = Instantiate(diveParticle, transform.position, transform.rotation) as GameObject;
+			  Instantiate(diveParticle, transform.position, transform.rotation);
 			  animatedObject.animation.Play("jumpDown");
 			  rigidbody.velocity = new Vector3(rigidbody.velocity.x, -15, 0);
 			}	
@@ -1127,7 +1127,7 @@ public class RunnerController : MonoBehaviour {
 		  // Destroy is deferred to the end of the frame, so the camera retarget below still runs.
 		  // The camera then follows the ragdoll's first child.
 		  Destroy(gameObject);
-		  Camera.mainCamera.GetComponent<SmoothFollowCamera2D>().target = player_ragdoll.transform.GetChild(0).transform;
+		  Camera.mainCamera.GetComponent<SmoothFollowCamera2D>().target = player_ragdoll.transform.GetChild(0);
 		}
 	    }
 	  }
