@@ -15,8 +15,7 @@ public class AluminiumBarSurvival : MonoBehaviour
 		// bound is exclusive). With no ground below, the bar is removed.
 		Vector3 direction = base.transform.TransformDirection(Vector3.down);
 		RaycastHit raycastHit;
-		bool flag = Physics.Raycast(base.transform.position, direction, out raycastHit, 90f);
-		if (flag)
+		if (Physics.Raycast(base.transform.position, direction, out raycastHit, 90f))
 		{
 			base.transform.position = raycastHit.point + new Vector3(0f, (float)UnityEngine.Random.Range(1, 5), 0f);
 		}

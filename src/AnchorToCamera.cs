@@ -31,16 +31,16 @@ public class AnchorToCamera : MonoBehaviour
 		}
 		// aspect * orthographicSize is half the view width, and 1.15 pulls it inward. Example:
 		// aspect 1.5, size 10 gives 15 / 1.15 ≈ 13.04 from camera x.
-		float num = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
-		base.transform.position = new Vector3(num + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
+		float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
+		base.transform.position = new Vector3(offsetX + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
 	}
 
 	private void Update()
 	{
 		if (!this.runOnce)
 		{
-			float num = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
-			base.transform.position = new Vector3(num + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
+			float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
+			base.transform.position = new Vector3(offsetX + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
 		}
 	}
 }

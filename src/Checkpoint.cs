@@ -89,9 +89,9 @@ public class Checkpoint : MonoBehaviour
 		Checkpoint.lastTime = gameGui.timeCounted;
 		// Banks the pending keys. Clearing afterwards stops the same keys from being added again
 		// at the next checkpoint.
-		foreach (Vector3 current in Checkpoint.tempLastCheckpointAluminium)
+		foreach (Vector3 pendingKey in Checkpoint.tempLastCheckpointAluminium)
 		{
-			Checkpoint.lastCheckpointAluminium.Add(current);
+			Checkpoint.lastCheckpointAluminium.Add(pendingKey);
 		}
 		Checkpoint.tempLastCheckpointAluminium.Clear();
 		UnityEngine.Object.Instantiate(this.effectParticles, base.transform.position, base.transform.rotation);

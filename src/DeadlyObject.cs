@@ -12,15 +12,15 @@ public class DeadlyObject : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			RunnerController component = other.GetComponent<RunnerController>();
+			RunnerController runner = other.GetComponent<RunnerController>();
 			// The isDead check makes the sound play once, even when several hazards overlap.
-			if (!component.isDead)
+			if (!runner.isDead)
 			{
 				if (this.soundEffect != null)
 				{
 					GameController.PlaySound(this.soundEffect);
 				}
-				component.isDead = true;
+				runner.isDead = true;
 			}
 		}
 	}

@@ -27,20 +27,20 @@ public class DestroDoors : MonoBehaviour
 			{
 				// Set first so another overlap cannot spawn a second set of pieces.
 				this.isDead = true;
-				int num = 1;
+				int facingSign = 1;
 				// Pieces fly the way the runner faces.
 				if (other.GetComponent<RunnerController>().direction == RunnerController.Directions.Left)
 				{
-					num = -1;
+					facingSign = -1;
 				}
-				GameObject gameObject = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position, base.transform.rotation) as GameObject;
+				GameObject firstPiece = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position, base.transform.rotation) as GameObject;
 				UnityEngine.Object.Instantiate(this.doorPartParticle, base.transform.position, base.transform.rotation);
-				GameObject gameObject2 = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position + new Vector3(0f, 0f, 0f), base.transform.rotation) as GameObject;
-				gameObject.transform.eulerAngles = new Vector3(45f, 0f, 0f);
-				gameObject2.transform.eulerAngles = new Vector3(0f, 0f, 0f);
+				GameObject secondPiece = UnityEngine.Object.Instantiate(this.doorPart, base.transform.parent.position, base.transform.rotation) as GameObject;
+				firstPiece.transform.eulerAngles = new Vector3(45f, 0f, 0f);
+				secondPiece.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 				// Opposite z forces push the two pieces apart in depth.
-				gameObject.rigidbody.AddForce(new Vector3((float)(750 * num), 5f, 570f));
-				gameObject2.rigidbody.AddForce(new Vector3((float)(890 * num), 3f, -570f));
+				firstPiece.rigidbody.AddForce(new Vector3((float)(750 * facingSign), 5f, 570f));
+				secondPiece.rigidbody.AddForce(new Vector3((float)(890 * facingSign), 3f, -570f));
 				UnityEngine.Object.Destroy(base.transform.parent.gameObject);
 				GameController.PlaySound(this.destroySound);
 			}
