@@ -16,13 +16,13 @@ public class DropBlock : MonoBehaviour
 	private void Update()
 	{
 		Vector3 direction = base.transform.TransformDirection(Vector3.down);
-		RaycastHit raycastHit;
-		bool flag = Physics.Raycast(base.transform.position, direction, out raycastHit, 15f);
-		RaycastHit raycastHit2;
-		bool flag2 = Physics.Raycast(base.transform.position, direction, out raycastHit2, 2f);
+		RaycastHit farHit;
+		bool hasFarHit = Physics.Raycast(base.transform.position, direction, out farHit, 15f);
+		RaycastHit nearHit;
+		bool hasNearHit = Physics.Raycast(base.transform.position, direction, out nearHit, 2f);
 		// Falls once a player is within 15 units directly below. Sound and particles play only the
 		// first time.
-		if (flag && raycastHit.collider.tag == "Player")
+		if (hasFarHit && farHit.collider.tag == "Player")
 		{
 			base.rigidbody.isKinematic = false;
 			base.rigidbody.useGravity = true;
@@ -34,7 +34,7 @@ public class DropBlock : MonoBehaviour
 			this.wasActivated = true;
 		}
 		// Stops again once a Block-tagged collider is the nearest hit within 2 units below.
-		if (flag2 && raycastHit.collider.tag == "Block")
+		if (hasNearHit && farHit.collider.tag == "Block")
 		{
 			base.rigidbody.isKinematic = true;
 		}

@@ -17,7 +17,7 @@ public class FloorController : MonoBehaviour
 		{
 			// A player reaching the floor is destroyed and gameState becomes 1.
 			UnityEngine.Object.Destroy(other.gameObject);
-			GameController.gameState = 1;
+			GameController.gameState = GameController.GameState.End;
 		}
 		if (other.tag == "Ragdoll")
 		{

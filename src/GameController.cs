@@ -50,7 +50,7 @@ public class GameController : MonoBehaviour {
 		isFirstFrame = true;
 		startCounter = 120;  
 		DistanceCounter.distance = 0;
-		gameState = 0;
+		gameState = GameState.Game;
 		numberOfBars = 0;
 		preStart = true;
 		isPaused = false;
@@ -99,7 +99,7 @@ public class GameController : MonoBehaviour {
 		
 		// scoreSubmitted keeps the death count and the score report to once per failed run; it is
 		// a field on this object, so a reload starts it again as false.
-		if(gameState==1 && !scoreSubmitted){
+		if(gameState==GameState.End && !scoreSubmitted){
 			PlayerPrefs.SetInt("NumberOfDeaths", PlayerPrefs.GetInt("NumberOfDeaths", 0)+1);
 			if(DistanceCounter.distance > 1){
 				GameCenterSingleton.Instance.ReportScore(DistanceCounter.distance + survivalPoints, googleLeaderBoardID);

@@ -76,7 +76,7 @@ public class GameGui : MonoBehaviour {
 	}
 	
 	
-	// calc needed time for medal
+	// calc medal rank for a time
 	public static int CalculateRank(float perfectTime, int numbAlu, float savedTime){
 		// 0 is no medal, 1 the middle medal and 2 the gold medal.
 		int rank = 0;
@@ -95,8 +95,7 @@ public class GameGui : MonoBehaviour {
 	public static float CalculateNegativeAluminiumTime(float perfectTime, int numbAlu){
 		// Each missing bar out of three adds twice the perfect time: perfect 20 with 1 bar adds
 		// 80, with 3 bars it adds 0.
-		float negativeTime = perfectTime*2*(3-numbAlu);
-		return negativeTime;
+		return perfectTime*2*(3-numbAlu);
 	}
 	
 	//fixed update
@@ -131,7 +130,7 @@ public class GameGui : MonoBehaviour {
 		
 		// The clock only runs during play, not while paused, while the tutorial is shown, or
 		// during the start countdown.
-		if(GameController.gameState == 0 && !GameController.isPaused && !GameController.isTutorialVisible && !GameController.preStart){
+		if(GameController.gameState == GameController.GameState.Game && !GameController.isPaused && !GameController.isTutorialVisible && !GameController.preStart){
 			timeCounted += Time.deltaTime;	
 		}
 		timeCounterText.text = "Time: "+timeCounted.ToString("0.0");
@@ -189,7 +188,7 @@ public class GameGui : MonoBehaviour {
 			}
 		}
 		
-		if(GameController.gameState == 1){
+		if(GameController.gameState == GameController.GameState.End){
 			if(nextMissionText.gameObject.active){
 				nextMissionText.gameObject.SetActiveRecursively(false);
 			}
@@ -261,10 +260,10 @@ public class GameGui : MonoBehaviour {
 		}
 		
 		// Button 7 toggles pause only while the run is still in play.
-		if(!GameController.isPaused && GameController.gameState == 0 && 
+		if(!GameController.isPaused && GameController.gameState == GameController.GameState.Game && 
 			Moga_Input.GetKeyUp(KeyCode.JoystickButton7)){
 			GameController.isPaused = true;
-		}else if(GameController.isPaused && GameController.gameState == 0 && 
+		}else if(GameController.isPaused && GameController.gameState == GameController.GameState.Game && 
 			Moga_Input.GetKeyUp(KeyCode.JoystickButton7)){
 			GameController.isPaused = false;	
 		}
@@ -273,7 +272,7 @@ public class GameGui : MonoBehaviour {
 		if((buttonUp && hit.collider == restartText.collider) || 
 			(guiButtonsActive && 
 				Moga_Input.GetKeyUp(KeyCode.JoystickButton0) && 
-					(GameController.gameState == 1 || GameController.gameState == 2))
+					(GameController.gameState == GameController.GameState.End || GameController.gameState == 2))
 			)
 		{
 			LoadingController.LoadLevel(Application.loadedLevelName);
@@ -289,7 +288,7 @@ public class GameGui : MonoBehaviour {
 		}
 		if((buttonUp && hit.collider == exitText.collider) || 
 			(guiButtonsActive && Moga_Input.GetKeyUp(KeyCode.JoystickButton2) && 
-				(GameController.gameState == 1 || GameController.gameState == 2))
+				(GameController.gameState == GameController.GameState.End || GameController.gameState == 2))
 			)
 		{
 			LoadingController.LoadLevel("levels");	
@@ -297,7 +296,7 @@ public class GameGui : MonoBehaviour {
 		}
 		
 		// Fast restart sets isFastRestarted so the next load shows the get-ready object in Start.
-		if((guiButtonsActive && Moga_Input.GetKeyUp(KeyCode.JoystickButton3) && GameController.gameState == 1)){
+		if((guiButtonsActive && Moga_Input.GetKeyUp(KeyCode.JoystickButton3) && GameController.gameState == GameController.GameState.End)){
 			GameController.isFastRestarted = true;
 			GameController.isRestarted = true;
 			LoadingController.LoadLevel(Application.loadedLevelName);
@@ -325,13 +324,13 @@ public class GameGui : MonoBehaviour {
 	/// Called from outside this class; both handlers act only in the game state they check.
 	/// </summary>
 	void OnPause(){
-		if(GameController.gameState == 0){
+		if(GameController.gameState == GameController.GameState.Game){
 			GameController.isPaused = true;
 		}
 	}
 	
 	void OnFastRestart(){
-		if(GameController.gameState == 1){
+		if(GameController.gameState == GameController.GameState.End){
 			GameController.isFastRestarted = true;
 			GameController.isRestarted = true;
 			LoadingController.LoadLevel(Application.loadedLevelName);

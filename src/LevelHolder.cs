@@ -55,7 +55,6 @@ public class LevelHolder : MonoBehaviour {
 			
 			levelNumber.SetActive(true);
 			
-			TextMesh tm = levelNumber.GetComponent<TextMesh>();
 			
 			
 			//show medal
