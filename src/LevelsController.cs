@@ -33,7 +33,7 @@ public class LevelsController : MonoBehaviour
 	public GameObject previousCity;
 	public int[] aluminiumLevelList;
 	public float[] timeLevelList;
-	private int daCount;
+	private int debugTapCount;
 	private string lastCityKeyUnlocked = string.Empty;
 	private void Awake()
 	{
@@ -52,14 +52,14 @@ public class LevelsController : MonoBehaviour
 		GameController.globalTimeLevelList = this.timeLevelList;
 		// Sums stored stars over all levels; "stars " plus a missing name reads as 0, so the sum
 		// only counts played levels.
-		int num = 0;
+		int totalStars = 0;
 		// Depends on GameController.globalLevelList already being set (LevelsList.Start fills it);
 		// a null list throws here.
 		for (int j = 0; j < GameController.globalLevelList.Length; j++)
 		{
-			num += PlayerPrefs.GetInt("stars " + GameController.globalLevelList[j]);
+			totalStars += PlayerPrefs.GetInt("stars " + GameController.globalLevelList[j]);
 		}
-		LevelsController.sumOfAluminium = num;
+		LevelsController.sumOfAluminium = totalStars;
 	}
 	private void Start()
 	{
@@ -96,21 +96,20 @@ public class LevelsController : MonoBehaviour
 		}
 		// Every LevelHolder recomputes its requirement after the aluminium values are zeroed
 		// above.
-		LevelHolder[] array = UnityEngine.Object.FindObjectsOfType(typeof(LevelHolder)) as LevelHolder[];
-		LevelHolder[] array2 = array;
-		for (int j = 0; j < array2.Length; j++)
+		LevelHolder[] levelHolders = UnityEngine.Object.FindObjectsOfType(typeof(LevelHolder)) as LevelHolder[];
+		for (int j = 0; j < levelHolders.Length; j++)
 		{
-			LevelHolder levelHolder = array2[j];
+			LevelHolder levelHolder = levelHolders[j];
 			levelHolder.UpdateNeededAluminium();
 		}
 	}
 	private void OnDebugTap()
 	{
-		this.daCount++;
+		this.debugTapCount++;
 		Debug.Log("ouch");
 		// Only the 21st and later taps unlock every level with 3 stars; each further tap writes it
 		// all again.
-		if (this.daCount > 20)
+		if (this.debugTapCount > 20)
 		{
 			for (int i = 0; i < this.aluminiumLevelList.Length; i++)
 			{
@@ -126,27 +125,26 @@ public class LevelsController : MonoBehaviour
 	/// </summary>
 	private void SetActiveCity()
 	{
-		int num = 0;
-		GameObject[] array = this.cityMeshes;
-		for (int i = 0; i < array.Length; i++)
+		int cityIndex = 0;
+		for (int i = 0; i < this.cityMeshes.Length; i++)
 		{
-			GameObject gameObject = array[i];
+			GameObject cityMesh = this.cityMeshes[i];
 			// Objects are only toggled when their state differs, which avoids reactivating a whole
 			// hierarchy every call.
-			if (num == this.activeCity)
+			if (cityIndex == this.activeCity)
 			{
-				if (!gameObject.active)
+				if (!cityMesh.active)
 				{
-					gameObject.SetActiveRecursively(true);
-					this.cityLevels[num].SetActiveRecursively(true);
+					cityMesh.SetActiveRecursively(true);
+					this.cityLevels[cityIndex].SetActiveRecursively(true);
 				}
 			}
-			else if (gameObject.active)
+			else if (cityMesh.active)
 			{
-				gameObject.SetActiveRecursively(false);
-				this.cityLevels[num].SetActiveRecursively(false);
+				cityMesh.SetActiveRecursively(false);
+				this.cityLevels[cityIndex].SetActiveRecursively(false);
 			}
-			num++;
+			cityIndex++;
 		}
 		// The second Play call stops the first clip on the same Animation, so "Gears move in" is
 		// what ends up playing.
@@ -269,7 +267,7 @@ public class LevelsController : MonoBehaviour
 					this.activeCity++;
 					this.SetActiveCity();
 				}
-				if (LevelHolder.selectedLevel == null && raycastHit.collider == this.backButton.gameObject.collider)
+				if (LevelHolder.selectedLevel == null && raycastHit.collider == this.backButton.collider)
 				{
 					LoadingController.LoadLevel("room");
 				}
@@ -298,8 +296,8 @@ public class LevelsController : MonoBehaviour
 			{
 				// Indexes globalTimeLevelList by currLev, so currLev must be below
 				// timeLevelList.Length.
-				int num = GameGui.CalculateRank(GameController.globalTimeLevelList[LevelHolder.selectedLevel.currLev], LevelHolder.selectedLevel.starCount, PlayerPrefs.GetFloat("time " + LevelHolder.selectedLevel.levelScene));
-				if (num == 0)
+				int rank = GameGui.CalculateRank(GameController.globalTimeLevelList[LevelHolder.selectedLevel.currLev], LevelHolder.selectedLevel.starCount, PlayerPrefs.GetFloat("time " + LevelHolder.selectedLevel.levelScene));
+				if (rank == 0)
 				{
 					this.medal0.GetComponent<Renderer>().enabled = true;
 				}
@@ -307,7 +305,7 @@ public class LevelsController : MonoBehaviour
 				{
 					this.medal0.GetComponent<Renderer>().enabled = false;
 				}
-				if (num == 1)
+				if (rank == 1)
 				{
 					this.medal1.GetComponent<Renderer>().enabled = true;
 				}
@@ -315,7 +313,7 @@ public class LevelsController : MonoBehaviour
 				{
 					this.medal1.GetComponent<Renderer>().enabled = false;
 				}
-				if (num == 2)
+				if (rank == 2)
 				{
 					this.medal2.GetComponent<Renderer>().enabled = true;
 				}

@@ -18,16 +18,16 @@ public class LevelsList : MonoBehaviour
 			GameController.globalLevelListStars = new int[this.stringLevelList.Length];
 			GameController.globalLevelList = this.stringLevelList;
 			// Counts levels that are unlocked, not necessarily finished.
-			for (int num = 0; num < GameController.globalLevelList.Length; num++)
+			for (int i = 0; i < GameController.globalLevelList.Length; i++)
 			{
-				if (PlayerPrefs.GetInt("unlocked " + GameController.globalLevelList[num]) == 1)
+				if (PlayerPrefs.GetInt("unlocked " + GameController.globalLevelList[i]) == 1)
 				{
 					LevelsList.finishedLevels++;
 				}
 			}
-			for (int num2 = 0; num2 < GameController.globalLevelList.Length; num2++)
+			for (int i = 0; i < GameController.globalLevelList.Length; i++)
 			{
-				GameController.globalLevelListStars[num2] = PlayerPrefs.GetInt("stars " + GameController.globalLevelList[num2], 0);
+				GameController.globalLevelListStars[i] = PlayerPrefs.GetInt("stars " + GameController.globalLevelList[i], 0);
 			}
 			LevelsList.loadedLevelsFromPrefs = true;
 		}

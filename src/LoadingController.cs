@@ -90,23 +90,23 @@ public class LoadingController : MonoBehaviour
 	/// </summary>
 	public static void LoadNextLevel()
 	{
-		bool flag = false;
-		int num = 0;
+		bool passedCurrentLevel = false;
+		int starTotal = 0;
 		GameController.isFastRestarted = false;
 		for (int i = 0; i < GameController.globalLevelList.Length; i++)
 		{
-			num += GameController.globalLevelListStars[i];
+			starTotal += GameController.globalLevelListStars[i];
 			// Checked before the name test, so the current level itself is never picked; e.g. with
 			// stars 3,2,0 and requirements 0,4,9, leaving level 0 loads level 1 (5 >= 4).
-			if (flag && num >= GameController.globalAluminiumLevelList[i])
+			if (passedCurrentLevel && starTotal >= GameController.globalAluminiumLevelList[i])
 			{
 				LoadingController.LoadLevel(GameController.globalLevelList[i]);
-				flag = false;
+				passedCurrentLevel = false;
 				return;
 			}
 			if (GameController.globalLevelList[i] == Application.loadedLevelName)
 			{
-				flag = true;
+				passedCurrentLevel = true;
 			}
 		}
 		LoadingController.LoadLevel("levels");

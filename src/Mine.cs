@@ -34,10 +34,9 @@ public class Mine : MonoBehaviour
 			RaycastHit raycastHit = default(RaycastHit);
 			// A survivor mine sits on a "Block" within 90 units straight below; otherwise it is
 			// removed.
-			bool flag = Physics.Raycast(base.transform.position, direction, out raycastHit, 90f);
-			if (flag && raycastHit.collider.tag == "Block")
+			if (Physics.Raycast(base.transform.position, direction, out raycastHit, 90f) && raycastHit.collider.tag == "Block")
 			{
-				base.transform.position = raycastHit.point + new Vector3(0f, 0f, 0f);
+				base.transform.position = raycastHit.point;
 			}
 			else
 			{
@@ -77,23 +76,23 @@ public class Mine : MonoBehaviour
 		{
 			if (other.tag == "Ragdoll")
 			{
-				Rigidbody[] componentsInChildren = other.GetComponentsInChildren<Rigidbody>();
-				for (int i = 0; i < componentsInChildren.Length; i++)
+				Rigidbody[] ragdollBodies = other.GetComponentsInChildren<Rigidbody>();
+				for (int i = 0; i < ragdollBodies.Length; i++)
 				{
-					Rigidbody rigidbody = componentsInChildren[i];
-					rigidbody.AddExplosionForce(3270f, base.transform.position, 15f);
+					Rigidbody body = ragdollBodies[i];
+					body.AddExplosionForce(3270f, base.transform.position, 15f);
 				}
 				this.Die(true);
 			}
 			else if (this.isHoming)
 			{
-				Mine component = other.GetComponent<Mine>();
-				if (component != null)
+				Mine otherMine = other.GetComponent<Mine>();
+				if (otherMine != null)
 				{
-					component.Die(false);
+					otherMine.Die(false);
 				}
-				RotatorGrip component2 = other.GetComponent<RotatorGrip>();
-				if (component2 == null)
+				RotatorGrip grip = other.GetComponent<RotatorGrip>();
+				if (grip == null)
 				{
 					this.Die(true);
 				}

@@ -62,10 +62,10 @@ public class MogaLevelSelector : MonoBehaviour
 				RaycastHit raycastHit = default(RaycastHit);
 				if (Physics.Raycast(ray, out raycastHit))
 				{
-					LevelHolder component = raycastHit.collider.gameObject.GetComponent<LevelHolder>();
-					if (component != null)
+					LevelHolder levelHolder = raycastHit.collider.gameObject.GetComponent<LevelHolder>();
+					if (levelHolder != null)
 					{
-						component.SelectThisLevel();
+						levelHolder.SelectThisLevel();
 					}
 				}
 			}

@@ -14,8 +14,8 @@ public class MovingBelt : MonoBehaviour
 	{
 		if (other.tag == "Player")
 		{
-			// Set on every overlapping physics step; presumably counted down by RunnerController
-			// so the belt effect ends soon after leaving.
+			// Set on every overlapping physics step; RunnerController counts it down each physics
+			// step, so the belt effect ends soon after leaving.
 			RunnerController.isOnMovingCounter = 5;
 			RunnerController.beltDirection = this.direction;
 		}

@@ -14,7 +14,7 @@ public class Orbiter : MonoBehaviour
 	{
 		// Starts at the top (0, radius) and goes clockwise for a positive factor; one turn takes
 		// 2π / temporalScaleFactor seconds.
-		float num = Time.time * this.temporalScaleFactor;
-		base.transform.localPosition = new Vector3(this.radius * Mathf.Sin(num), this.radius * Mathf.Cos(num), 0f);
+		float angle = Time.time * this.temporalScaleFactor;
+		base.transform.localPosition = new Vector3(this.radius * Mathf.Sin(angle), this.radius * Mathf.Cos(angle), 0f);
 	}
 }

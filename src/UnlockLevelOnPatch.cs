@@ -7,7 +7,7 @@ public class UnlockLevelOnPatch : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		// Finishing runner30, or a debug build, unlocks runner31 on every start.
+		// Having runner30 unlocked, or a debug build, unlocks runner31 on every start.
 		if (PlayerPrefs.GetInt("unlocked runner30")==1 || debugBuild) {
 			PlayerPrefs.SetInt("unlocked runner31", 1);
 		}
