@@ -15,9 +15,6 @@ internal interface IServerConnection : System.IDisposable {
     void Connect(bh request, System.Boolean reconnect);
     void Connect(bh request, System.String url, System.Boolean reconnect);
     void Cancel();
-    /// <summary>
-    /// Kept apart from Cancel, which suggests the two end a connection in different ways.
-    /// </summary>
     void AbandonConnection();
     string ClientID {get;}
     int Timeout {get;set;}

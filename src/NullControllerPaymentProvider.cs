@@ -12,7 +12,7 @@ internal sealed class NullControllerPaymentProvider : PaymentProvider
     {
     }
 
-    // This method creates stub payment provider controller.
+    // This method creates no payment provider controller.
     internal override IPaymentProviderController CreateController(PridavexClient client, PaymentMethod paymentMethod)
     {
         // Always returns null instead of a controller, so callers must check the result before

@@ -12,8 +12,7 @@ namespace Pridavex.CoreSocial.API
 	public interface IGameItemsController : IRequestController, IRequestListController
 	{
 		/// <summary>
-		/// Loads purchasable items and keeps the tags, operator and currency used for the last
-		/// load.
+		/// Raised when the game items have been loaded.
 		/// </summary>
 		event EventHandler<RequestControllerEventArgs<IGameItemsController>> GameItemsLoaded;
 
