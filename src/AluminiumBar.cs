@@ -28,7 +28,7 @@ public class AluminiumBar : MonoBehaviour
 			this.lateStart = false;
 			// Checked on the first Update, after every Start has run. A banked bar is removed but
 			// still counted, so the total matches the earlier run.
-			if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z))))
+			if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z)))
 			{
 				this.isDead = true;
 				UnityEngine.Object.Destroy(base.gameObject);
@@ -43,7 +43,7 @@ public class AluminiumBar : MonoBehaviour
 		{
 			// Truncation example: (12.7, 3.2, 0) becomes (12, 3, 0). The key stays pending until
 			// the next checkpoint banks it.
-			Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z)));
+			Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z));
 			GameController.PlaySound(this.pickupSound);
 			this.isDead = true;
 			UnityEngine.Object.Destroy(base.gameObject);

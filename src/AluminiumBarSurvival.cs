@@ -17,7 +17,7 @@ public class AluminiumBarSurvival : MonoBehaviour
 		RaycastHit raycastHit;
 		if (Physics.Raycast(base.transform.position, direction, out raycastHit, 90f))
 		{
-			base.transform.position = raycastHit.point + new Vector3(0f, (float)UnityEngine.Random.Range(1, 5), 0f);
+			base.transform.position = raycastHit.point + new Vector3(0f, UnityEngine.Random.Range(1, 5), 0f);
 		}
 		else
 		{

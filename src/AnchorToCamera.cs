@@ -31,7 +31,7 @@ public class AnchorToCamera : MonoBehaviour
 		}
 		// aspect * orthographicSize is half the view width, and 1.15 pulls it inward. Example:
 		// aspect 1.5, size 10 gives 15 / 1.15 ≈ 13.04 from camera x.
-		float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
+		float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * this.dirChange;
 		base.transform.position = new Vector3(offsetX + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
 	}
 
@@ -39,7 +39,7 @@ public class AnchorToCamera : MonoBehaviour
 	{
 		if (!this.runOnce)
 		{
-			float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * (float)this.dirChange;
+			float offsetX = this.orthoCamera.aspect * this.orthoCamera.orthographicSize / 1.15f * this.dirChange;
 			base.transform.position = new Vector3(offsetX + this.orthoCamera.transform.position.x, base.transform.position.y, base.transform.position.z);
 		}
 	}

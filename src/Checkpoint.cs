@@ -39,10 +39,10 @@ public class Checkpoint : MonoBehaviour
 		// Flattened to z 0 so this key matches the one built on entry.
 		base.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, 0f);
 		Debug.Log(Checkpoint.lastCheckpointId + " last");
-		Debug.Log(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z)));
+		Debug.Log(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z));
 		// Matches truncated integer coordinates, as in OnTriggerEnter. On a restart here, the
 		// runner is moved here and facing and time are restored.
-		if (GameController.isFastRestarted && Checkpoint.lastCheckpointId == new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z)))
+		if (GameController.isFastRestarted && Checkpoint.lastCheckpointId == new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z))
 		{
 			RunnerController runnerController = UnityEngine.Object.FindObjectOfType(typeof(RunnerController)) as RunnerController;
 			runnerController.transform.position = base.transform.position;
@@ -82,7 +82,7 @@ public class Checkpoint : MonoBehaviour
 			return;
 		}
 		this.nextActivateTime = Time.time + 1f;
-		Checkpoint.lastCheckpointId = new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z));
+		Checkpoint.lastCheckpointId = new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z);
 		Checkpoint.lastCheckpointDirection = other.GetComponent<RunnerController>().direction;
 		this.activated = true;
 		GameGui gameGui = UnityEngine.Object.FindObjectOfType(typeof(GameGui)) as GameGui;

@@ -32,7 +32,7 @@ public class CityGenerator : MonoBehaviour
 		if (this.hero != null)
 		{
 			// distanceTraveled only ever grows.
-			if ((float)this.distanceTraveled < this.hero.transform.position.x)
+			if (this.distanceTraveled < this.hero.transform.position.x)
 			{
 				this.distanceTraveled = (int)this.hero.transform.position.x;
 			}

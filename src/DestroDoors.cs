@@ -39,8 +39,8 @@ public class DestroDoors : MonoBehaviour
 				firstPiece.transform.eulerAngles = new Vector3(45f, 0f, 0f);
 				secondPiece.transform.eulerAngles = new Vector3(0f, 0f, 0f);
 				// Opposite z forces push the two pieces apart in depth.
-				firstPiece.rigidbody.AddForce(new Vector3((float)(750 * facingSign), 5f, 570f));
-				secondPiece.rigidbody.AddForce(new Vector3((float)(890 * facingSign), 3f, -570f));
+				firstPiece.rigidbody.AddForce(new Vector3(750 * facingSign, 5f, 570f));
+				secondPiece.rigidbody.AddForce(new Vector3(890 * facingSign, 3f, -570f));
 				UnityEngine.Object.Destroy(base.transform.parent.gameObject);
 				GameController.PlaySound(this.destroySound);
 			}

@@ -15,7 +15,7 @@ public class DistanceCounter : MonoBehaviour
 	{
 		// Updates only when the hero passes its furthest x. Pickup points therefore show at the
 		// next advance.
-		if (this.hero != null && (float)DistanceCounter.distance < this.hero.transform.position.x)
+		if (this.hero != null && DistanceCounter.distance < this.hero.transform.position.x)
 		{
 			DistanceCounter.distance = (int)this.hero.transform.position.x;
 			base.guiText.text = "Score: " + (DistanceCounter.distance + GameController.survivalPoints);

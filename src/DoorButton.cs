@@ -28,7 +28,7 @@ public class DoorButton : MonoBehaviour
 			this.lateStart = false;
 			// On a fast restart a banked press reopens the door silently and blocks further
 			// triggering.
-			if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z))))
+			if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z)))
 			{
 				if (this.doorConnected != null)
 				{
@@ -54,7 +54,7 @@ public class DoorButton : MonoBehaviour
 			this.animationChild.Play("ButtonActive");
 			this.wasActivated = true;
 			// Pending until the next checkpoint; restarting before then closes the door again.
-			Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z)));
+			Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z));
 		}
 	}
 }

@@ -20,7 +20,7 @@ public class Mine : MonoBehaviour
 		this.startPlace = base.transform.position;
 		// Position is truncated to ints to match the keys stored in Die, so a mine that exploded
 		// before the checkpoint is not spawned again on fast restart.
-		if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((float)((int)base.transform.position.x), (float)((int)base.transform.position.y), (float)((int)base.transform.position.z))))
+		if (GameController.isFastRestarted && Checkpoint.lastCheckpointAluminium.Contains(new Vector3((int)base.transform.position.x, (int)base.transform.position.y, (int)base.transform.position.z)))
 		{
 			UnityEngine.Object.Destroy(base.gameObject);
 		}
@@ -63,7 +63,7 @@ public class Mine : MonoBehaviour
 		UnityEngine.Object.Destroy(base.gameObject);
 		// Records the start position, not where it exploded, so homing mines match the key checked
 		// in Start.
-		Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((float)((int)this.startPlace.x), (float)((int)this.startPlace.y), (float)((int)this.startPlace.z)));
+		Checkpoint.tempLastCheckpointAluminium.Add(new Vector3((int)this.startPlace.x, (int)this.startPlace.y, (int)this.startPlace.z));
 	}
 	private void OnTriggerEnter(Collider other)
 	{

@@ -18,7 +18,7 @@ public class MogaLevelSelector : MonoBehaviour
 	}
 	private void Update()
 	{
-		this.mogaSelector.transform.localPosition = new Vector3((float)this.currentX * this.marginX, (float)(-this.currentY) * this.marginY, 0f);
+		this.mogaSelector.transform.localPosition = new Vector3(this.currentX * this.marginX, -this.currentY * this.marginY, 0f);
 		// stickMoved lets one push move a single cell; the stick must return inside 0.2 on both
 		// axes before the next move.
 		if (!this.stickMoved && LoadingController.mogaHorizontal > 0.5f)

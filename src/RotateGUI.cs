@@ -12,6 +12,6 @@ public class RotateGUI : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
-		base.transform.localEulerAngles = new Vector3(Mathf.Sin(Time.fixedTime) * (float)this.rotationForce, Mathf.Sin(Time.fixedTime) * (float)this.rotationForce, Mathf.Sin(Time.fixedTime) * (float)this.rotationForce);
+		base.transform.localEulerAngles = new Vector3(Mathf.Sin(Time.fixedTime) * this.rotationForce, Mathf.Sin(Time.fixedTime) * this.rotationForce, Mathf.Sin(Time.fixedTime) * this.rotationForce);
 	}
 }

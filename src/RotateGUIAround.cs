@@ -11,6 +11,6 @@ public class RotateGUIAround : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
-		base.transform.Rotate(0f, 0f, 1f * (float)this.rotateDir);
+		base.transform.Rotate(0f, 0f, 1f * this.rotateDir);
 	}
 }
